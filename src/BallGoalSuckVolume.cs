@@ -1,0 +1,38 @@
+using UnityEngine;
+
+public class BallGoalSuckVolume : MonoBehaviour
+{
+	[SerializeField]
+	private float m_suckForce;
+
+	[SerializeField]
+	private float m_lateralVelocityDamping;
+
+	private Vector3 m_suckTarget = Vector3.zero;
+
+	protected void Awake()
+	{
+		CalculateSuckTarget();
+	}
+
+	private void CalculateSuckTarget()
+	{
+		Bounds bounds = GetComponent<Collider>().bounds;
+		// Target lies on the collider's centre, pushed along the local forward axis by the bound's
+		// Y half-extent. The bounds are world-space and read once in Awake, so moving the volume
+		// later leaves the target where it was.
+		m_suckTarget = bounds.center + transform.forward * bounds.extents.y;
+	}
+
+	protected void OnTriggerStay(Collider collider)
+	{
+		Ball component = collider.GetComponent<Ball>();
+		if (component != null)
+		{
+			Vector3 normalized = (m_suckTarget - component.transform.position).normalized;
+			// A damping of 0 keeps all lateral velocity and 1 removes it.
+			component.DampVelocityLateralTo(normalized, 1f - m_lateralVelocityDamping);
+			component.AddForce(normalized * m_suckForce);
+		}
+	}
+}

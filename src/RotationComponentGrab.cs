@@ -1,0 +1,32 @@
+using UnityEngine;
+
+[RequireComponent(typeof(HingeJoint))]
+public class RotationComponentGrab : MonoBehaviour
+{
+	[SerializeField]
+	private float m_rotationForce = 100f;
+
+	[SerializeField]
+	private ElementAxis.Axis m_rotationAxis = ElementAxis.Axis.ZAxis;
+
+	[SerializeField]
+	private float m_RotationLimitMin;
+
+	[SerializeField]
+	private float m_RotationLimitMax;
+
+	private Rigidbody m_rigidBody;
+
+	protected void Awake()
+	{
+		this.m_rigidBody = base.GetComponent<Rigidbody>();
+	}
+
+	protected void FixedUpdate()
+	{
+		// Constant negative Z torque holds the part against one hinge limit until something else
+		// moves it.
+		Vector3 torque = ElementAxis.CalculateForceVector(-this.m_rotationForce, ElementAxis.Axis.ZAxis);
+		this.m_rigidBody.AddTorque(torque, ForceMode.Acceleration);
+	}
+}

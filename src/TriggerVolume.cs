@@ -1,0 +1,28 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Passes on trigger enter and stay events; a null check means no listener is required.
+/// </summary>
+public class TriggerVolume : MonoBehaviour
+{
+	public event Action<Collider> OnVolumeEntered;
+
+	public event Action<Collider> OnVolumeStay;
+
+	protected void OnTriggerEnter(Collider collider)
+	{
+		if (this.OnVolumeEntered != null)
+		{
+			this.OnVolumeEntered(collider);
+		}
+	}
+
+	protected void OnTriggerStay(Collider collider)
+	{
+		if (this.OnVolumeStay != null)
+		{
+			this.OnVolumeStay(collider);
+		}
+	}
+}
