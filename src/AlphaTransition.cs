@@ -19,7 +19,7 @@ public class AlphaTransition
 	private float m_in;
 	private float m_out;
 
-	public AlphaTransition(Graphic graphic, float outDeltaAlpha)
+	public AlphaTransition(Graphic graphic, float outDeltaAlpha = -1f)
 	{
 		m_setAlpha = (alpha) => {
 			graphic.SetAlpha(alpha);
@@ -34,7 +34,7 @@ public class AlphaTransition
 		m_out = m_in + outDeltaAlpha;
 	}
 
-	public AlphaTransition(CanvasGroup group, float outDeltaAlpha)
+	public AlphaTransition(CanvasGroup group, float outDeltaAlpha = -1f)
 	{
 		m_setAlpha = (alpha) => {
 			group.alpha = alpha;

@@ -81,7 +81,7 @@ public class LevelAreaData : BaseScriptableObject
     {
         // The "Zone" prefix is used only for non-LEVELS sections when the language is English;
         // every other case uses the localized "AREA" term.
-        if (m_section == GameData.SECTION.LEVELS || LocalizationManager.CurrentLanguage != "English")
+        if (m_section == GameData.SECTION.ORIGINAL || LocalizationManager.CurrentLanguage != "English")
         {
             // m_areaIndexInSection indexes AREA_NAMES_KEYS, so it must stay within 0 to 9 or this
             // throws.

@@ -193,7 +193,7 @@ public class LevelCompleteScreenTransition
 
         m_transitionBackground.MoveIn(duration * 0.5f);
 
-        m_levelsTransition.MoveOut(duration, levelToTransitionTo, introScreenCircle);
+        m_levelsTransition.MoveOut(duration, levelToTransitionTo, introScreenCircle, 0f);
 
         RectTransform levelToTransitionToRect = levelToTransitionTo.GetComponent<RectTransform>();
       

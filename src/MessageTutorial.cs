@@ -17,7 +17,7 @@ public class MessageTutorial : Tutorial
     {
         // Adds a Timer each time it runs, and Tutorials.Reset calls it on every reset.
         m_timer = gameObject.AddComponent<Timer>();
-        m_timer.Reset(m_minMessageShowTime);
+        m_timer.Reset(m_minMessageShowTime, false, false, null);
     }
 
 	public override void Show(LevelCameras cameras)

@@ -43,7 +43,7 @@ public static class UIExtensions
     /// <summary>
     /// Flips y so the origin is top-left, measured from the top edge.
     /// </summary>
-    public static Rect CalculateScreenPixelRect(RectTransform transform, CanvasScaler canvasScaler)
+    public static Rect CalculateScreenPixelRect(this RectTransform transform, CanvasScaler canvasScaler)
     {
         Vector3[] rectPoints = new Vector3[4];
         transform.GetWorldCorners(rectPoints);

@@ -1,0 +1,60 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Each test starts from a cleared world with its own PlayerPrefs file, and steps frames as the host does.
+public abstract class World : IDisposable
+{
+    protected readonly string PrefsPath = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".json");
+    protected readonly string ObbDir = Path.Combine(Path.GetTempPath(), "obb-" + Guid.NewGuid());
+
+    protected World()
+    {
+        Environment.SetEnvironmentVariable("PLAYERPREFS_PATH", PrefsPath);
+        Environment.SetEnvironmentVariable("OBB_DIR", ObbDir);
+        Engine.Reset();
+        ForgetStaticHandlers();
+        Scenes.Register();
+    }
+
+    // A new program run: handlers that objects of an earlier world added to the game's static events are dropped.
+    static void ForgetStaticHandlers()
+    {
+        foreach (Type type in typeof(GameController).Assembly.GetTypes())
+            foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+            {
+                if (!typeof(Delegate).IsAssignableFrom(f.FieldType) || type.ContainsGenericParameters) continue;
+                var d = (Delegate)f.GetValue(null);
+                if (d == null) continue;
+                Delegate[] kept = d.GetInvocationList().Where(h => h.Target == null || h.Target.GetType().Name.StartsWith("<>c")).ToArray();
+                f.SetValue(null, Delegate.Combine(kept));
+            }
+    }
+
+    public void Dispose()
+    {
+        Engine.Reset();
+        if (File.Exists(PrefsPath)) File.Delete(PrefsPath);
+        if (Directory.Exists(ObbDir)) Directory.Delete(ObbDir, true);
+    }
+
+    protected static void Frames(int n) => Engine.Run(n, Program.FRAME);
+    protected static void Seconds(float s) => Engine.RunSeconds(s, Program.FRAME);
+    protected static GameScreen ActiveScreen => Commands.ActiveScreen();
+    protected static T Find<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectOfType<T>();
+    protected static void Tap(string name) => Assert.True(Commands.Tap(name), "no active object " + name);
+
+    // Loads Systems and runs its load phases, as the Loader does.
+    protected static void LoadSystems()
+    {
+        UnityEngine.SceneManagement.SceneManager.LoadScene("Systems");
+        Frames(10);
+    }
+
+    protected static void NoExceptions() => Assert.True(Engine.Exceptions.Count == 0, string.Join("\n", Engine.Exceptions.Select(e => e.ToString())));
+}
