@@ -47,6 +47,7 @@ public static class Scenes
         // The licence screen's failure text sits in its failure root.
         Transform smartPass = ui.transform.Find("SmartPassCheckScreen");
         smartPass.Find("FailedText").SetParent(smartPass.Find("FailedRoot"), false);
+        BuildElementButtons(ui.transform.Find("HUDScreen"));
 
         Add<Image>("FadePanel", ui.transform);
         Wire(Add<BroadcastPanel>("BroadcastPanel", ui.transform));
@@ -65,6 +66,21 @@ public static class Scenes
         GameObject loading = UI("Loading", null, typeof(Canvas), typeof(Loading));
         Set(loading.GetComponent<Loading>(), "m_countainingCanvas", loading.GetComponent<Canvas>());
         Set(loading.GetComponent<Loading>(), "m_loadingIndicators", Enumerable.Range(0, NUM_LOADING_INDICATORS).Select(i => Add<Image>("Indicator" + i, loading.transform)).ToArray());
+    }
+
+    // The HUD's red and blue element buttons, which the button tutorials lift into view, and the message tutorials' tap.
+    static void BuildElementButtons(Transform hud)
+    {
+        foreach (var colour in new[] { InteractiveElement.InteractiveElementType.Red, InteractiveElement.InteractiveElementType.Blue })
+        {
+            Transform button = hud.Find($"Tutorials/{colour}ButtonTutorial/Button");
+            button.SetParent(hud.Find("GameplayRoot"), false);
+            button.name = colour + "Button";
+            Set(button.GetComponent<InteractiveElementButton>(), "m_elementType", colour);
+        }
+        foreach (MessageTutorial message in hud.GetComponentsInChildren<MessageTutorial>(true))
+            Add<Button>("Tap", message.transform).onClick.AddListener(message.Tap);
+        Set(hud.GetComponentInChildren<ColourTutorial>(true), "m_targetName", "Fan");
     }
 
     // The level-complete screen's parts that its transition finds by name.
