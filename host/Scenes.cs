@@ -68,9 +68,10 @@ public static class Scenes
         Set(loading.GetComponent<Loading>(), "m_loadingIndicators", Enumerable.Range(0, NUM_LOADING_INDICATORS).Select(i => Add<Image>("Indicator" + i, loading.transform)).ToArray());
     }
 
-    // The HUD's red and blue element buttons, which the button tutorials lift into view, and the message tutorials' tap.
+    // The HUD's red and blue element buttons, which the button tutorials lift into view, the tutorials' fade and the message tutorials' tap.
     static void BuildElementButtons(Transform hud)
     {
+        hud.Find("Tutorials").gameObject.AddComponent<CanvasGroup>();
         foreach (var colour in new[] { InteractiveElement.InteractiveElementType.Red, InteractiveElement.InteractiveElementType.Blue })
         {
             Transform button = hud.Find($"Tutorials/{colour}ButtonTutorial/Button");
@@ -107,5 +108,34 @@ public static class Scenes
     {
         GameObject level = Obj("Level", null, typeof(Level));
         Obj("LevelCameras", level.transform, typeof(LevelCameras));
+        BuildElements(level.transform);
+    }
+
+    // The level's cameras are the main camera that touches on elements are cast from; a red fan stands beside the balls'
+    // path (the element the colour tutorial points at).
+    static void BuildElements(Transform level)
+    {
+        foreach (Camera camera in level.GetComponentsInChildren<Camera>(true)) camera.tag = "MainCamera";
+        BuildFan(level, new Vector3(4, 0, 0));
+    }
+
+    // A red fan: its trigger reaches up from the rotor, whose spin sets the push.
+    public static Fan BuildFan(Transform parent, Vector3 at)
+    {
+        Fan fan = Obj("Fan", parent, typeof(BoxCollider), typeof(Fan)).GetComponent<Fan>();
+        fan.transform.localPosition = at;
+        BoxCollider trigger = fan.GetComponent<BoxCollider>();
+        trigger.isTrigger = true;
+        trigger.size = new Vector3(4, 60, 4);
+        trigger.center = new Vector3(0, 30, 0);
+        Set(fan, "m_elementType", InteractiveElement.InteractiveElementType.Red);
+        Set(fan, "m_fanForce", 30f);
+        Set(fan, "m_lateralVelocityDamping", 0.5f);
+        Rotor rotor = Obj("Rotor", fan.transform, typeof(MeshFilter), typeof(Rigidbody), typeof(Rotor)).GetComponent<Rotor>();
+        rotor.GetComponent<MeshFilter>().sharedMesh = new Mesh();
+        rotor.GetComponent<Rigidbody>().useGravity = false;
+        Set(rotor, "m_rotationForce", 100f);
+        Set(rotor, "m_maxAngularVelocity", 20f);
+        return fan;
     }
 }
