@@ -50,6 +50,7 @@ public static class Scenes
 
         Add<Image>("FadePanel", ui.transform);
         Wire(Add<BroadcastPanel>("BroadcastPanel", ui.transform));
+        BindButtons(ui.transform.Find("BroadcastPanel").GetComponent<BroadcastPanel>());
         var popups = Add<Popups>("Popups", ui.transform);
         Set(popups, "m_scaler", ui.GetComponent<CanvasScaler>());
         foreach (var (name, type) in new[] { ("Settings", typeof(SettingsPopup)), ("Info", typeof(InfoPopup)), ("Store", typeof(StorePopup)),
@@ -58,6 +59,7 @@ public static class Scenes
             Component popup = UI(name, popups.transform, type).GetComponent(type);
             Wire(popup);
             BindButtons(popup);
+            if (popup is SettingsPopup settings) BuildSettings(settings);
         }
         Set(uiController, "m_popups", popups);
         Set(uiController, "m_canvasScaler", ui.GetComponent<CanvasScaler>());
@@ -65,6 +67,20 @@ public static class Scenes
         GameObject loading = UI("Loading", null, typeof(Canvas), typeof(Loading));
         Set(loading.GetComponent<Loading>(), "m_countainingCanvas", loading.GetComponent<Canvas>());
         Set(loading.GetComponent<Loading>(), "m_loadingIndicators", Enumerable.Range(0, NUM_LOADING_INDICATORS).Select(i => Add<Image>("Indicator" + i, loading.transform)).ToArray());
+    }
+
+    // The settings popup's volume sliders (-80 dB to 0) and toggles call its handlers, as the inspector binds them.
+    static void BuildSettings(SettingsPopup popup)
+    {
+        foreach (var (name, handler) in new (string, UnityEngine.Events.UnityAction<float>)[] { ("MusicSlider", popup.OnMusicValueChanged), ("SfxSlider", popup.OnSFXValueChanged) })
+        {
+            Slider slider = popup.transform.Find(name).GetComponent<Slider>();
+            slider.minValue = -80f;
+            slider.maxValue = 0f;
+            slider.onValueChanged.AddListener(handler);
+        }
+        popup.transform.Find("LowPowerToggle").GetComponent<Toggle>().onValueChanged.AddListener(popup.OnLowPowerValueChanged);
+        popup.transform.Find("DataCollectionToggle").GetComponent<Toggle>().onValueChanged.AddListener(popup.OnDataCollectionValueChanged);
     }
 
     // The level-complete screen's parts that its transition finds by name.
