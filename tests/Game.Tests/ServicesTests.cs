@@ -9,8 +9,8 @@ public class ServicesTests : World
 {
     static GameController Game => GameController.Instance;
 
-    // Level select as UIController.ShowScreen makes it the one active screen, with its boot progress started as its Show
-    // ends (the rest of its Show is the level select's own job).
+    // Level select as far as its boot progress: the one active screen, as UIController.ShowScreen makes it, with the progress
+    // started as its Show ends. The rest of that Show is the level select's own issue; once it runs, ShowScreen does this.
     public static void OpenLevelSelect()
     {
         for (var t = UIController.ScreenType.CompanySplash; t < UIController.ScreenType.NumScreens; t++)

@@ -76,6 +76,19 @@ public class SettingsTests : World
     }
 
     [Fact]
+    public void SystemLowPowerModeLowersQualityAndIsShownInSettings()
+    {
+        LoadSystems();
+        OpenSettings();
+        Assert.Null(GameObject.Find("SystemPowerCheckMark"));
+        GameObject.Find("IOSPowerModeUtility").SendMessage("HandlePowerModeChanged", "True");
+        Assert.True(Quality.SystemIsInLowPowerMode);
+        Assert.Equal("Good", QualityName);
+        Assert.NotNull(GameObject.Find("SystemPowerCheckMark"));
+        NoExceptions();
+    }
+
+    [Fact]
     public void DeviceClassAndQualityAreDecidedOnceAndKept() => WithHardware(2, "Android Phone", () =>
     {
         LoadSystems();
