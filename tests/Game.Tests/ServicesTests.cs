@@ -66,6 +66,7 @@ public class ServicesTests : World
         NoExceptions();
 
         Restart();
+        LoadSystems();
         OpenLevelSelect();
         Seconds(1.5f);
         Assert.False(Game.UIController.PopupsShowing);

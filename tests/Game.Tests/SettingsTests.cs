@@ -43,6 +43,7 @@ public class SettingsTests : World
         NoExceptions();
 
         Restart();
+        LoadSystems();
         Assert.True(Quality.LowPowerMode);
         OpenSettings();
         var popup = Find<SettingsPopup>();
@@ -105,6 +106,7 @@ public class SettingsTests : World
 
         SystemInfo.processorCount = 8;
         Restart();
+        LoadSystems();
         Assert.Equal(EquivalentDevice.DEVICE.IPHONE_5, EquivalentDevice.Device);
         Assert.Equal("Simple", QualityName);
         NoExceptions();

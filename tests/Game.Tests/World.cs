@@ -22,7 +22,8 @@ public abstract class World : IDisposable
         Scenes.Register();
     }
 
-    // A new program run: handlers that objects of an earlier world added to the game's static events are dropped.
+    // A new program run: handlers that objects of an earlier world added to the game's static events are dropped, and the
+    // level select's once-a-run flag is cleared.
     static void ForgetStaticHandlers()
     {
         foreach (Type type in typeof(GameController).Assembly.GetTypes())
@@ -34,10 +35,18 @@ public abstract class World : IDisposable
                 Delegate[] kept = d.GetInvocationList().Where(h => h.Target == null || h.Target.GetType().Name.StartsWith("<>c")).ToArray();
                 f.SetValue(null, Delegate.Combine(kept));
             }
-        // SROptions.Current outlives worlds too: its events start empty, and so does the level select's once-a-run flag.
+        // SROptions.Current outlives worlds too: its events start empty.
         foreach (FieldInfo f in typeof(SROptions).GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
             if (typeof(Delegate).IsAssignableFrom(f.FieldType)) f.SetValue(SROptions.Current, null);
         typeof(LevelSelectScreenProgress).GetField("s_completedOnceThisRun", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
+    }
+
+    // The program started again on the same PlayerPrefs file.
+    protected static void Restart()
+    {
+        Engine.Reset();
+        ForgetStaticHandlers();
+        Scenes.Register();
     }
 
     public void Dispose()
@@ -58,14 +67,6 @@ public abstract class World : IDisposable
     {
         UnityEngine.SceneManagement.SceneManager.LoadScene("Systems");
         Frames(10);
-    }
-
-    // A restart of the program: a new world on the same PlayerPrefs file, Systems loaded again.
-    protected static void Restart()
-    {
-        Engine.Reset();
-        ForgetStaticHandlers();
-        LoadSystems();
     }
 
     protected static void NoExceptions() => Assert.True(Engine.Exceptions.Count == 0, string.Join("\n", Engine.Exceptions.Select(e => e.ToString())));
