@@ -1,5 +1,6 @@
 // The scenes, built in code: the first scene (the Loader), "Systems", and one small level scene used for every level scene name.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using TypeSafe;
 using UnityEngine;
@@ -40,6 +41,7 @@ public static class Scenes
             GameObject screen = UI(type + "Screen", ui.transform, typeof(CanvasGroup), screenType);
             screen.SetActive(false);
             if (type == UIController.ScreenType.LevelComplete) BuildLevelComplete(screen.GetComponent<LevelCompleteScreen>());
+            if (type == UIController.ScreenType.LevelFailed) Set(screen.GetComponent<LevelFailedScreen>(), "m_continueText", Add<Text>("ContinueText", screen.transform).transform);
             Wire(screen.GetComponent(screenType));
             BindButtons(screen.GetComponent(screenType));
         }
@@ -76,7 +78,8 @@ public static class Scenes
         Transform root = UI("TransitionRoot", t).transform;
         foreach (string name in new[] { "LeftButtons", "NextLevelButton", "BlackPurchaseButton" }) UI(name, root, typeof(Image));
         Set(screen, "m_timeText", Add<Text>("TimeText", Add<Text>("LevelCompleteText", root).transform));
-        UI("CurrentMedalPanel", root, typeof(CanvasGroup));
+        Wire(UI("CurrentMedalPanel", root, typeof(CanvasGroup), typeof(MedalPanel)).GetComponent<MedalPanel>());
+        ((RectTransform)Add<RewardProgressBar>("RewardProgressBar", root).transform).sizeDelta = new Vector2(800, 40);
         var levels = Add<LevelCompleteLevels>("LevelProgression", root);
         Add<Scripts.Core.Tools.UIShapes.UILine>("Line", levels.transform);
         Add<Scripts.Core.Tools.UIShapes.UILine>("GoldLine", levels.transform);
@@ -87,9 +90,30 @@ public static class Scenes
         Set(screen, "m_levels", levels);
     }
 
+    public const int GOAL_CAPACITY = 3, NUM_BALLS = 5;
+
+    // A level: its SceneData (the set level's, or the one named after the scene when it runs alone), the cameras, and a
+    // BallEmitter above a BallGoal (put back in place on each level reset) whose LastBallTrigger starts the end-of-level
+    // slow motion.
     public static void BuildLevel()
     {
-        GameObject level = Obj("Level", null, typeof(Level));
-        Obj("LevelCameras", level.transform, typeof(LevelCameras));
+        Level level = Obj("Level", null, typeof(Level)).GetComponent<Level>();
+        Set(level, "m_sceneData", GameController.Instance?.CurrentLevelData?.SceneData
+            ?? Resources.Load<SceneData>("Gameplay/SceneData/" + SceneManager.GetActiveScene().name));
+        Wire(Obj("LevelCameras", level.transform, typeof(LevelCameras)).GetComponent<LevelCameras>());
+        GameObject goal = Obj("BallGoal", level.transform, typeof(BoxCollider), typeof(BallGoal), typeof(ResetTransformWithLevelReset));
+        GameObject lastBall = Obj("LastBallTrigger", goal.transform, typeof(BoxCollider), typeof(LastBallTrigger));
+        lastBall.transform.localPosition = Vector3.up * 1.5f;
+        goal.GetComponent<BoxCollider>().isTrigger = lastBall.GetComponent<BoxCollider>().isTrigger = true;
+        GameObject emitter = Obj("BallEmitter", level.transform, typeof(BallEmitter));
+        emitter.transform.localPosition = Vector3.up * 6f;
+        var emitterData = new BallEmitterLevelData();
+        Set(emitterData, "m_emitter", emitter.GetComponent<BallEmitter>());
+        Set(emitterData, "m_numBalls", NUM_BALLS);
+        var goalData = new BallGoalLevelData();
+        Set(goalData, "m_ballGoal", goal.GetComponent<BallGoal>());
+        Set(goalData, "m_capacity", GOAL_CAPACITY);
+        Set(level, "m_emitterDatas", new List<BallEmitterLevelData> { emitterData });
+        Set(level, "m_ballGoalDatas", new List<BallGoalLevelData> { goalData });
     }
 }

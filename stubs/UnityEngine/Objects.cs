@@ -189,8 +189,9 @@ namespace UnityEngine
         public T GetComponentInChildren<T>(bool includeInactive = false) => GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
         {
-            var list = new List<T>();
-            Collect(this, includeInactive, list);
+            // As in the engine, the object asked is always searched; its children only when active, unless inactive ones are asked for.
+            var list = new List<T>(GetComponents<T>());
+            foreach (Transform child in transform.m_children.ToList()) Collect(child.gameObject, includeInactive, list);
             return list.ToArray();
         }
         static void Collect<T>(GameObject go, bool includeInactive, List<T> list)

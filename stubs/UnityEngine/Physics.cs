@@ -163,8 +163,10 @@ namespace UnityEngine
             s_overlaps.UnionWith(now);
         }
 
+        // As in the engine, a pair whose collider was switched off or destroyed earlier in the step reports nothing more.
         static void Report((Collider trigger, Collider other) pair, string message)
         {
+            if (!pair.trigger || !pair.other || !pair.trigger.gameObject.activeInHierarchy || !pair.other.gameObject.activeInHierarchy) return;
             if (pair.trigger && pair.trigger.gameObject.activeInHierarchy) pair.trigger.SendMessage(message, pair.other, SendMessageOptions.DontRequireReceiver);
             if (pair.other && pair.other.gameObject.activeInHierarchy) pair.other.SendMessage(message, pair.trigger, SendMessageOptions.DontRequireReceiver);
         }

@@ -82,6 +82,7 @@ namespace UnityEngine.UI
         public void PopulateUIVertex(ref UIVertex v, int i) => v = m_verts[i];
     }
 
+    [RequireComponent(typeof(RectTransform))]
     public class Graphic : UIBehaviour
     {
         [SerializeField] Color m_Color = Color.white;
