@@ -1,5 +1,6 @@
 // The scenes, built in code: the first scene (the Loader), "Systems", and one small level scene used for every level scene name.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using TypeSafe;
 using UnityEngine;
@@ -40,6 +41,7 @@ public static class Scenes
             GameObject screen = UI(type + "Screen", ui.transform, typeof(CanvasGroup), screenType);
             screen.SetActive(false);
             if (type == UIController.ScreenType.LevelComplete) BuildLevelComplete(screen.GetComponent<LevelCompleteScreen>());
+            if (type == UIController.ScreenType.LevelFailed) Set(screen.GetComponent<LevelFailedScreen>(), "m_continueText", Add<Text>("ContinueText", screen.transform).transform);
             Wire(screen.GetComponent(screenType));
             BindButtons(screen.GetComponent(screenType));
         }
@@ -51,6 +53,7 @@ public static class Scenes
 
         Add<Image>("FadePanel", ui.transform);
         Wire(Add<BroadcastPanel>("BroadcastPanel", ui.transform));
+        BindButtons(ui.transform.Find("BroadcastPanel").GetComponent<BroadcastPanel>());
         var popups = Add<Popups>("Popups", ui.transform);
         Set(popups, "m_scaler", ui.GetComponent<CanvasScaler>());
         foreach (var (name, type) in new[] { ("Settings", typeof(SettingsPopup)), ("Info", typeof(InfoPopup)), ("Store", typeof(StorePopup)),
@@ -59,6 +62,7 @@ public static class Scenes
             Component popup = UI(name, popups.transform, type).GetComponent(type);
             Wire(popup);
             BindButtons(popup);
+            if (popup is SettingsPopup settings) BuildSettings(settings);
         }
         Set(uiController, "m_popups", popups);
         Set(uiController, "m_canvasScaler", ui.GetComponent<CanvasScaler>());
@@ -66,6 +70,20 @@ public static class Scenes
         GameObject loading = UI("Loading", null, typeof(Canvas), typeof(Loading));
         Set(loading.GetComponent<Loading>(), "m_countainingCanvas", loading.GetComponent<Canvas>());
         Set(loading.GetComponent<Loading>(), "m_loadingIndicators", Enumerable.Range(0, NUM_LOADING_INDICATORS).Select(i => Add<Image>("Indicator" + i, loading.transform)).ToArray());
+    }
+
+    // The settings popup's volume sliders (-80 dB to 0) and toggles call its handlers, as the inspector binds them.
+    static void BuildSettings(SettingsPopup popup)
+    {
+        foreach (var (name, handler) in new (string, UnityEngine.Events.UnityAction<float>)[] { ("MusicSlider", popup.OnMusicValueChanged), ("SfxSlider", popup.OnSFXValueChanged) })
+        {
+            Slider slider = popup.transform.Find(name).GetComponent<Slider>();
+            slider.minValue = -80f;
+            slider.maxValue = 0f;
+            slider.onValueChanged.AddListener(handler);
+        }
+        popup.transform.Find("LowPowerToggle").GetComponent<Toggle>().onValueChanged.AddListener(popup.OnLowPowerValueChanged);
+        popup.transform.Find("DataCollectionToggle").GetComponent<Toggle>().onValueChanged.AddListener(popup.OnDataCollectionValueChanged);
     }
 
     // The HUD's red and blue element buttons, which the button tutorials lift into view, the tutorials' fade and the message tutorials' tap.
@@ -93,7 +111,8 @@ public static class Scenes
         Transform root = UI("TransitionRoot", t).transform;
         foreach (string name in new[] { "LeftButtons", "NextLevelButton", "BlackPurchaseButton" }) UI(name, root, typeof(Image));
         Set(screen, "m_timeText", Add<Text>("TimeText", Add<Text>("LevelCompleteText", root).transform));
-        UI("CurrentMedalPanel", root, typeof(CanvasGroup));
+        Wire(UI("CurrentMedalPanel", root, typeof(CanvasGroup), typeof(MedalPanel)).GetComponent<MedalPanel>());
+        ((RectTransform)Add<RewardProgressBar>("RewardProgressBar", root).transform).sizeDelta = new Vector2(800, 40);
         var levels = Add<LevelCompleteLevels>("LevelProgression", root);
         Add<Scripts.Core.Tools.UIShapes.UILine>("Line", levels.transform);
         Add<Scripts.Core.Tools.UIShapes.UILine>("GoldLine", levels.transform);
@@ -104,10 +123,31 @@ public static class Scenes
         Set(screen, "m_levels", levels);
     }
 
+    public const int GOAL_CAPACITY = 3, NUM_BALLS = 5;
+
+    // A level: its SceneData (the set level's, or the one named after the scene when it runs alone), the cameras, and a
+    // BallEmitter above a BallGoal (put back in place on each level reset) whose LastBallTrigger starts the end-of-level
+    // slow motion.
     public static void BuildLevel()
     {
-        GameObject level = Obj("Level", null, typeof(Level));
-        Obj("LevelCameras", level.transform, typeof(LevelCameras));
+        Level level = Obj("Level", null, typeof(Level)).GetComponent<Level>();
+        Set(level, "m_sceneData", GameController.Instance?.CurrentLevelData?.SceneData
+            ?? Resources.Load<SceneData>("Gameplay/SceneData/" + SceneManager.GetActiveScene().name));
+        Wire(Obj("LevelCameras", level.transform, typeof(LevelCameras)).GetComponent<LevelCameras>());
+        GameObject goal = Obj("BallGoal", level.transform, typeof(BoxCollider), typeof(BallGoal), typeof(ResetTransformWithLevelReset));
+        GameObject lastBall = Obj("LastBallTrigger", goal.transform, typeof(BoxCollider), typeof(LastBallTrigger));
+        lastBall.transform.localPosition = Vector3.up * 1.5f;
+        goal.GetComponent<BoxCollider>().isTrigger = lastBall.GetComponent<BoxCollider>().isTrigger = true;
+        GameObject emitter = Obj("BallEmitter", level.transform, typeof(BallEmitter));
+        emitter.transform.localPosition = Vector3.up * 6f;
+        var emitterData = new BallEmitterLevelData();
+        Set(emitterData, "m_emitter", emitter.GetComponent<BallEmitter>());
+        Set(emitterData, "m_numBalls", NUM_BALLS);
+        var goalData = new BallGoalLevelData();
+        Set(goalData, "m_ballGoal", goal.GetComponent<BallGoal>());
+        Set(goalData, "m_capacity", GOAL_CAPACITY);
+        Set(level, "m_emitterDatas", new List<BallEmitterLevelData> { emitterData });
+        Set(level, "m_ballGoalDatas", new List<BallGoalLevelData> { goalData });
         BuildElements(level.transform);
     }
 

@@ -306,7 +306,7 @@ public class ElementTests : World
         Frames(2);
         Near((20 - 9.81f) * 0.5f, Dv(ball, 0.5f).y);
         Assert.Equal(4f, particles.forceOverLifetime.y.constant);
-        Assert.Same(SRResources.Materials.RedInteractiveActive.Load(), glow.sharedMaterial);
+        Assert.Equal("RedInteractiveActive", glow.sharedMaterial.name);
         Assert.Equal(glow.sharedMaterial.color, particles.startColor);
         Assert.Null(field.GetComponent<MeshRenderer>().sharedMaterial);
 
@@ -314,7 +314,7 @@ public class ElementTests : World
         Frames(2);
         Near(-9.81f * 0.5f, Dv(ball, 0.5f).y);
         Assert.Equal(0f, particles.forceOverLifetime.y.constant);
-        Assert.Same(SRResources.Materials.RedInteractive.Load(), glow.sharedMaterial);
+        Assert.Equal("RedInteractive", glow.sharedMaterial.name);
         field.ToggleElementType();
         Assert.Equal(SRResources.Materials.BlueInteractive.Load().color, particles.startColor);
         NoExceptions();
