@@ -151,12 +151,12 @@ public static class Scenes
         BuildElements(level.transform);
     }
 
-    // The level's cameras are the main camera that touches on elements are cast from; a red fan stands beside the balls'
-    // path (the element the colour tutorial points at).
+    // The level's cameras are the main camera that touches on elements are cast from; a red fan stands in front of them,
+    // beside the balls' path (the element the colour tutorial points at).
     static void BuildElements(Transform level)
     {
         foreach (Camera camera in level.GetComponentsInChildren<Camera>(true)) camera.tag = "MainCamera";
-        BuildFan(level, new Vector3(4, 0, 0));
+        BuildFan(level, new Vector3(4, 0, 10));
     }
 
     // A red fan: its trigger reaches up from the rotor, whose spin sets the push.

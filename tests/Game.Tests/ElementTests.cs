@@ -241,14 +241,14 @@ public class ElementTests : World
         magnet.ToggleElementType();
         Controller.Pressed(Colour.Red);
         Seconds(3.5f);
-        Assert.True(parts[2].GetComponent<ChargeableLights>().IsEmpty);
+        Assert.True(parts[2].GetComponent<ChargeableLights>().IsEmpty && parts[3].GetComponent<ChargeableRedBlueLightsMulti>().IsEmpty);
         Assert.NotEqual(new Vector3(-20, 5, 0), parts[8].transform.position);
         Assert.NotEqual(Quaternion.identity, parts[7].transform.rotation);
         Assert.True(placed.transform.position.y < 0);
 
         Game.RestartLevel();
         Assert.Equal(Colour.Red, magnet.ElementType);
-        Assert.False(parts[2].GetComponent<ChargeableLights>().IsEmpty || ((InteractiveElement)parts[2]).Activated);
+        Assert.False(parts[2].GetComponent<ChargeableLights>().IsEmpty || parts[3].GetComponent<ChargeableRedBlueLightsMulti>().IsEmpty);
         Assert.Equal(new Vector3(-20, 5, 0), parts[8].transform.position);
         Assert.Equal(Quaternion.identity, parts[7].transform.rotation);
         Assert.Equal(new Vector3(-20, 5, 0), placed.transform.position);
