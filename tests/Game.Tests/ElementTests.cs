@@ -189,6 +189,11 @@ public class ElementTests : World
         Touch(magnet);
         Assert.Equal(Colour.Red, magnet.ElementType);
         Assert.True(magnet.Activated);
+        // The red fan touched turns blue, let go; touched again, red and held.
+        Touch(fan);
+        Assert.False(fan.Activated);
+        Touch(fan);
+        Assert.True(fan.Activated);
         Commands.Press("RedButton", false);
         Assert.False(fan.Activated || magnet.Activated);
 
