@@ -79,7 +79,7 @@ public class LevelAreaData : BaseScriptableObject
 
     void RefreshAreaName()
     {
-        // The "Zone" prefix is used only for non-LEVELS sections when the language is English;
+        // The "Zone" prefix is used only for the BLACK section when the language is English;
         // every other case uses the localized "AREA" term.
         if (m_section == GameData.SECTION.ORIGINAL || LocalizationManager.CurrentLanguage != "English")
         {
