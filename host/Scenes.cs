@@ -1,5 +1,6 @@
 // The scenes, built in code: the first scene (the Loader), "Systems", and one small level scene used for every level scene name.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using TypeSafe;
 using UnityEngine;
@@ -26,7 +27,8 @@ public static class Scenes
         GameObject systems = Obj("GameController", null, typeof(GameData), typeof(ContinueController), typeof(DeviceQuality),
             typeof(RecordingController), typeof(InteractiveElementController), typeof(LastBallTriggerController), typeof(BallController),
             typeof(LoadingController), typeof(GameController));
-        Obj("PlaylistController", systems.transform, typeof(DarkTonic.MasterAudio.PlaylistController));
+        Obj("PlaylistController", systems.transform, typeof(DarkTonic.MasterAudio.PlaylistController))
+            .GetComponent<DarkTonic.MasterAudio.PlaylistController>().StartPlaylist("Music"); // the scene's playlist, started on awake
 
         GameObject ui = UI("UI", null, typeof(Canvas), typeof(CanvasScaler), typeof(UIController));
         ((RectTransform)ui.transform).sizeDelta = new Vector2(1080, 1920);
@@ -37,9 +39,11 @@ public static class Scenes
         foreach (UIController.ScreenType type in Enum.GetValues(typeof(UIController.ScreenType)).Cast<UIController.ScreenType>().Where(t => t < UIController.ScreenType.NumScreens))
         {
             Type screenType = typeof(GameController).Assembly.GetType(type + "Screen");
-            GameObject screen = UI(type + "Screen", ui.transform, typeof(CanvasGroup), screenType);
+            GameObject screen = ui.transform.Find(type + "Screen")?.gameObject ?? UI(type + "Screen", ui.transform, typeof(CanvasGroup), screenType);
             screen.SetActive(false);
             if (type == UIController.ScreenType.LevelComplete) BuildLevelComplete(screen.GetComponent<LevelCompleteScreen>());
+            if (type == UIController.ScreenType.LevelSelect) BuildLevelSelect(screen.GetComponent<LevelSelectScreen>());
+            if (type == UIController.ScreenType.SectionSelect) SectionSwitch(screen.transform, true);
             Wire(screen.GetComponent(screenType));
             BindButtons(screen.GetComponent(screenType));
         }
@@ -65,6 +69,43 @@ public static class Scenes
         GameObject loading = UI("Loading", null, typeof(Canvas), typeof(Loading));
         Set(loading.GetComponent<Loading>(), "m_countainingCanvas", loading.GetComponent<Canvas>());
         Set(loading.GetComponent<Loading>(), "m_loadingIndicators", Enumerable.Range(0, NUM_LOADING_INDICATORS).Select(i => Add<Image>("Indicator" + i, loading.transform)).ToArray());
+    }
+
+    // The level select screen's parts: in the transition root, the scrolled root with the area template (six level buttons,
+    // the gold run's with its unlock animation) and the lines; the side buttons with the section switch; the continues button.
+    static void BuildLevelSelect(LevelSelectScreen screen)
+    {
+        Transform root = UI("TransitionRoot", screen.transform).transform, scroll = UI("AreaLines", root).transform;
+        var area = Add<LevelAreaUI>("AreaUI", scroll);
+        ((RectTransform)area.transform).sizeDelta = new Vector2(1080, 1920);
+        AreaLevelButton[] buttons = Enumerable.Range(0, LevelAreaData.NUM_LEVELS_PER_AREA).Select(i => Add<AreaLevelButton>("Level" + i, area.transform)).ToArray();
+        Wire(buttons[LevelAreaData.GOLD_RUN_LEVEL_INDEX].gameObject.AddComponent<GoldLevelUnlockAnimation>());
+        foreach (AreaLevelButton button in buttons) Wire(button);
+        Set(area, "m_levelButtons", buttons);
+        var lines = UI("Lines", scroll, typeof(Scripts.Core.Tools.UIShapes.UILine), typeof(LevelSelectLines)).GetComponent<LevelSelectLines>();
+        lines.GetComponent<Scripts.Core.Tools.UIShapes.UILine>().Positions = new List<Vector2> { Vector2.zero, Vector2.zero };
+        Wire(lines);
+        var menu = Add<LevelSelectMenuButtons>("ButtonsRoot", screen.transform);
+        Set(menu, "m_sectionSwitchButton", SectionSwitch(menu.transform, false));
+        Wire(menu);
+        GameObject continues = UI("ContinuesButton", screen.transform, typeof(Image), typeof(CanvasGroup));
+        Add<Text>("ContinuesText", continues.transform);
+        Transform popupRoot = UI("PopupTransitionRoot", screen.transform).transform;
+        var progress = Add<LevelSelectScreenProgress>("BootProgress", screen.transform);
+        Set(progress, "m_popupTransitionRoot", popupRoot);
+        Wire(progress);
+        foreach (var (field, part) in new (string, object)[] { ("m_transitionRoot", root), ("m_areaUI", area), ("m_lines", lines), ("m_buttonsRoot", menu),
+            ("m_continuesButton", continues), ("m_popupTransitionRoot", popupRoot), ("m_bootProgress", progress) }) Set(screen, field, part);
+    }
+
+    // A section switch button, clicked through its Button as the inspector binds it; on section select it only goes to black.
+    static GameObject SectionSwitch(Transform parent, bool blackOnly)
+    {
+        var button = UI("SectionSwitchButton", parent, typeof(Image), typeof(Button), typeof(SectionSwitchButton)).GetComponent<SectionSwitchButton>();
+        Set(button, "m_blackOnly", blackOnly);
+        Wire(button);
+        button.GetComponent<Button>().onClick.AddListener(button.OnPressed);
+        return button.gameObject;
     }
 
     // The level-complete screen's parts that its transition finds by name.
