@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -22,7 +23,8 @@ public abstract class World : IDisposable
         Scenes.Register();
     }
 
-    // A new program run: handlers that objects of an earlier world added to the game's static events are dropped.
+    // A new program run: handlers that objects of an earlier world added to the game's static events are dropped, and the
+    // statics a run starts with are set again: the back button on and unheard, the level select's once-a-run flag clear.
     static void ForgetStaticHandlers()
     {
         foreach (Type type in typeof(GameController).Assembly.GetTypes())
@@ -34,6 +36,19 @@ public abstract class World : IDisposable
                 Delegate[] kept = d.GetInvocationList().Where(h => h.Target == null || h.Target.GetType().Name.StartsWith("<>c")).ToArray();
                 f.SetValue(null, Delegate.Combine(kept));
             }
+        SetStatic(typeof(HardwareBackButton), "s_enabled", true);
+        SetStatic(typeof(HardwareBackButton), "s_listeners", new List<HardwareBackButton.Pressed>());
+        SetStatic(typeof(LevelSelectScreenProgress), "s_completedOnceThisRun", false);
+    }
+
+    static void SetStatic(Type type, string field, object value) => type.GetField(field, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, value);
+
+    // The program started again on the same PlayerPrefs file.
+    protected static void Restart()
+    {
+        Engine.Reset();
+        ForgetStaticHandlers();
+        Scenes.Register();
     }
 
     public void Dispose()
