@@ -44,6 +44,7 @@ public static class Scenes
             if (type == UIController.ScreenType.LevelComplete) BuildLevelComplete(screen.GetComponent<LevelCompleteScreen>());
             if (type == UIController.ScreenType.LevelSelect) BuildLevelSelect(screen.GetComponent<LevelSelectScreen>());
             if (type == UIController.ScreenType.SectionSelect) SectionSwitch(screen.transform, true);
+            if (type == UIController.ScreenType.LevelFailed) Set(screen.GetComponent<LevelFailedScreen>(), "m_continueText", Add<Text>("ContinueText", screen.transform).transform);
             Wire(screen.GetComponent(screenType));
             BindButtons(screen.GetComponent(screenType));
         }
@@ -54,6 +55,7 @@ public static class Scenes
 
         Add<Image>("FadePanel", ui.transform);
         Wire(Add<BroadcastPanel>("BroadcastPanel", ui.transform));
+        BindButtons(ui.transform.Find("BroadcastPanel").GetComponent<BroadcastPanel>());
         var popups = Add<Popups>("Popups", ui.transform);
         Set(popups, "m_scaler", ui.GetComponent<CanvasScaler>());
         foreach (var (name, type) in new[] { ("Settings", typeof(SettingsPopup)), ("Info", typeof(InfoPopup)), ("Store", typeof(StorePopup)),
@@ -62,6 +64,7 @@ public static class Scenes
             Component popup = UI(name, popups.transform, type).GetComponent(type);
             Wire(popup);
             BindButtons(popup);
+            if (popup is SettingsPopup settings) BuildSettings(settings);
         }
         Set(uiController, "m_popups", popups);
         Set(uiController, "m_canvasScaler", ui.GetComponent<CanvasScaler>());
@@ -72,7 +75,7 @@ public static class Scenes
     }
 
     // The level select screen's parts: in the transition root, the scrolled root with the area template (six level buttons,
-    // the gold run's with its unlock animation) and the lines; the side buttons with the section switch; the continues button.
+    // the gold run's with its unlock animation) and the lines; the side buttons with the section switch; the continues count.
     static void BuildLevelSelect(LevelSelectScreen screen)
     {
         Transform root = UI("TransitionRoot", screen.transform).transform, scroll = UI("AreaLines", root).transform;
@@ -88,8 +91,7 @@ public static class Scenes
         var menu = Add<LevelSelectMenuButtons>("ButtonsRoot", screen.transform);
         Set(menu, "m_sectionSwitchButton", SectionSwitch(menu.transform, false));
         Wire(menu);
-        GameObject continues = UI("ContinuesButton", screen.transform, typeof(Image), typeof(CanvasGroup));
-        Add<Text>("ContinuesText", continues.transform);
+        GameObject continues = UI("ContinuesButton", screen.transform, typeof(Text), typeof(CanvasGroup)); // its own Text, found while the screen is off
         Transform popupRoot = UI("PopupTransitionRoot", screen.transform).transform;
         var progress = Add<LevelSelectScreenProgress>("BootProgress", screen.transform);
         Set(progress, "m_popupTransitionRoot", popupRoot);
@@ -108,6 +110,20 @@ public static class Scenes
         return button.gameObject;
     }
 
+    // The settings popup's volume sliders (-80 dB to 0) and toggles call its handlers, as the inspector binds them.
+    static void BuildSettings(SettingsPopup popup)
+    {
+        foreach (var (name, handler) in new (string, UnityEngine.Events.UnityAction<float>)[] { ("MusicSlider", popup.OnMusicValueChanged), ("SfxSlider", popup.OnSFXValueChanged) })
+        {
+            Slider slider = popup.transform.Find(name).GetComponent<Slider>();
+            slider.minValue = -80f;
+            slider.maxValue = 0f;
+            slider.onValueChanged.AddListener(handler);
+        }
+        popup.transform.Find("LowPowerToggle").GetComponent<Toggle>().onValueChanged.AddListener(popup.OnLowPowerValueChanged);
+        popup.transform.Find("DataCollectionToggle").GetComponent<Toggle>().onValueChanged.AddListener(popup.OnDataCollectionValueChanged);
+    }
+
     // The level-complete screen's parts that its transition finds by name.
     static void BuildLevelComplete(LevelCompleteScreen screen)
     {
@@ -117,7 +133,8 @@ public static class Scenes
         Transform root = UI("TransitionRoot", t).transform;
         foreach (string name in new[] { "LeftButtons", "NextLevelButton", "BlackPurchaseButton" }) UI(name, root, typeof(Image));
         Set(screen, "m_timeText", Add<Text>("TimeText", Add<Text>("LevelCompleteText", root).transform));
-        UI("CurrentMedalPanel", root, typeof(CanvasGroup));
+        Wire(UI("CurrentMedalPanel", root, typeof(CanvasGroup), typeof(MedalPanel)).GetComponent<MedalPanel>());
+        ((RectTransform)Add<RewardProgressBar>("RewardProgressBar", root).transform).sizeDelta = new Vector2(800, 40);
         var levels = Add<LevelCompleteLevels>("LevelProgression", root);
         Add<Scripts.Core.Tools.UIShapes.UILine>("Line", levels.transform);
         Add<Scripts.Core.Tools.UIShapes.UILine>("GoldLine", levels.transform);
@@ -128,9 +145,30 @@ public static class Scenes
         Set(screen, "m_levels", levels);
     }
 
+    public const int GOAL_CAPACITY = 3, NUM_BALLS = 5;
+
+    // A level: its SceneData (the set level's, or the one named after the scene when it runs alone), the cameras, and a
+    // BallEmitter above a BallGoal (put back in place on each level reset) whose LastBallTrigger starts the end-of-level
+    // slow motion.
     public static void BuildLevel()
     {
-        GameObject level = Obj("Level", null, typeof(Level));
-        Obj("LevelCameras", level.transform, typeof(LevelCameras));
+        Level level = Obj("Level", null, typeof(Level)).GetComponent<Level>();
+        Set(level, "m_sceneData", GameController.Instance?.CurrentLevelData?.SceneData
+            ?? Resources.Load<SceneData>("Gameplay/SceneData/" + SceneManager.GetActiveScene().name));
+        Wire(Obj("LevelCameras", level.transform, typeof(LevelCameras)).GetComponent<LevelCameras>());
+        GameObject goal = Obj("BallGoal", level.transform, typeof(BoxCollider), typeof(BallGoal), typeof(ResetTransformWithLevelReset));
+        GameObject lastBall = Obj("LastBallTrigger", goal.transform, typeof(BoxCollider), typeof(LastBallTrigger));
+        lastBall.transform.localPosition = Vector3.up * 1.5f;
+        goal.GetComponent<BoxCollider>().isTrigger = lastBall.GetComponent<BoxCollider>().isTrigger = true;
+        GameObject emitter = Obj("BallEmitter", level.transform, typeof(BallEmitter));
+        emitter.transform.localPosition = Vector3.up * 6f;
+        var emitterData = new BallEmitterLevelData();
+        Set(emitterData, "m_emitter", emitter.GetComponent<BallEmitter>());
+        Set(emitterData, "m_numBalls", NUM_BALLS);
+        var goalData = new BallGoalLevelData();
+        Set(goalData, "m_ballGoal", goal.GetComponent<BallGoal>());
+        Set(goalData, "m_capacity", GOAL_CAPACITY);
+        Set(level, "m_emitterDatas", new List<BallEmitterLevelData> { emitterData });
+        Set(level, "m_ballGoalDatas", new List<BallGoalLevelData> { goalData });
     }
 }

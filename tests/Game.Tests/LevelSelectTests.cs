@@ -227,14 +227,13 @@ public class LevelSelectTests : LevelsWorld
         string sceneAtPreLoad = null;
         GameController.Instance.LoadingController.OnPreSceneLoad += () => sceneAtPreLoad = SceneManager.GetActiveScene().name;
         Tap("Level0");
-        Seconds(1.1f);
-        NoExceptions();
-        Seconds(0.6f);
+        Seconds(1.7f);
         Assert.Equal("Systems", sceneAtPreLoad);
         Assert.Equal("A_01", SceneManager.GetActiveScene().name);
         Tap("BackToLevelSelect");
         Seconds(1.1f);
         Assert.IsType<LevelSelectScreen>(ActiveScreen);
+        NoExceptions();
     }
 
     [Fact]

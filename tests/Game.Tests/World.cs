@@ -36,6 +36,9 @@ public abstract class World : IDisposable
                 Delegate[] kept = d.GetInvocationList().Where(h => h.Target == null || h.Target.GetType().Name.StartsWith("<>c")).ToArray();
                 f.SetValue(null, Delegate.Combine(kept));
             }
+        // SROptions.Current outlives worlds too: its events start empty.
+        foreach (FieldInfo f in typeof(SROptions).GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+            if (typeof(Delegate).IsAssignableFrom(f.FieldType)) f.SetValue(SROptions.Current, null);
         SetStatic(typeof(HardwareBackButton), "s_enabled", true);
         SetStatic(typeof(HardwareBackButton), "s_listeners", new List<HardwareBackButton.Pressed>());
         SetStatic(typeof(LevelSelectScreenProgress), "s_completedOnceThisRun", false);
