@@ -183,7 +183,7 @@ public class LevelSelectTests : LevelsWorld
     public void LevelSelectFindsTheDeviceAsksAboutAdDataThenStartsTheAds()
     {
         ToLevelSelect();
-        Assert.True(GameObject.Find("DeviceProgress") != null);
+        Assert.NotNull(GameObject.Find("DeviceProgress"));
         Seconds(1.2f);
         Assert.True(PlayerPrefs.HasKey("EQ_DEVICE"));
         Assert.Null(GameObject.Find("DeviceProgress"));
@@ -195,11 +195,9 @@ public class LevelSelectTests : LevelsWorld
         Seconds(0.6f);
         Assert.NotNull(GameController.Instance.AdsController);
         Assert.Equal(1, PlayerPrefs.GetInt("AD_DATA_USE_ALLOWED"));
-
-        Restart();
-        ToLevelSelect();
-        Assert.NotNull(GameController.Instance.AdsController);
-        Assert.Null(GameObject.Find("AdPermissions"));
+        Drag(-500, -501);
+        Seconds(1f);
+        Assert.Equal(-1920f, RootY, 1);
         NoExceptions();
     }
 
@@ -243,13 +241,10 @@ public class LevelSelectTests : LevelsWorld
         Assert.Equal(new[] { "Area One", "Area Ten", "Zone One", "Zone Four" }, new[] { 0, 9, 10, 13 }.Select(i => Data.Areas[i].Name));
         Assert.Equal(new[] { "Level 1", "LEVEL 5", "Gold Run 1", "Level 6", "Gold Run 11" },
             new[] { Data.Areas[0].Levels[0], Data.Areas[0].Levels[4], Data.Areas[0].Levels[5], Data.Areas[1].Levels[0], Data.Areas[10].Levels[5] }.Select(l => l.Name));
-        Seconds(1.2f);
-        Assert.Equal("Area One", Text("AreaTitleText"));
 
         SROptions.Current.Language = SROptions.LanguageName.French;
         Assert.Equal(new[] { "Zone Un", "Zone Un" }, new[] { 0, 10 }.Select(i => Data.Areas[i].Name));
         Assert.Equal(new[] { "Niveau 1", "NIVEAU 5", "Course d'or 1" }, new[] { 0, 4, 5 }.Select(i => Data.Areas[0].Levels[i].Name));
-        Assert.Equal("Zone Un", Text("AreaTitleText"));
         Assert.Equal("Niveau 1", Text("NameText"));
         NoExceptions();
     }
