@@ -58,6 +58,7 @@ public static class Scenes
             Component popup = UI(name, popups.transform, type).GetComponent(type);
             Wire(popup);
             BindButtons(popup);
+            if (popup is StorePopup store) BuildStore(store);
         }
         Set(uiController, "m_popups", popups);
         Set(uiController, "m_canvasScaler", ui.GetComponent<CanvasScaler>());
@@ -65,6 +66,20 @@ public static class Scenes
         GameObject loading = UI("Loading", null, typeof(Canvas), typeof(Loading));
         Set(loading.GetComponent<Loading>(), "m_countainingCanvas", loading.GetComponent<Canvas>());
         Set(loading.GetComponent<Loading>(), "m_loadingIndicators", Enumerable.Range(0, NUM_LOADING_INDICATORS).Select(i => Add<Image>("Indicator" + i, loading.transform)).ToArray());
+    }
+
+    // The store's buttons, one a continue pack, each named after its pack; the popup is hidden until shown, so they wake then.
+    static void BuildStore(StorePopup store)
+    {
+        store.gameObject.SetActive(false);
+        for (var type = (StorePopup.ContinuePurchaseType)0; type < StorePopup.ContinuePurchaseType.NumContinuePurchaseTypes; type++)
+        {
+            GameObject part = UI(type.ToString(), store.transform, typeof(Button), typeof(ContinuePurchaseButton));
+            var button = part.GetComponent<ContinuePurchaseButton>();
+            Set(button, "m_purchaseType", type);
+            Wire(button);
+            part.GetComponent<Button>().onClick.AddListener(button.Purchase);
+        }
     }
 
     // The level-complete screen's parts that its transition finds by name.
