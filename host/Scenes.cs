@@ -65,6 +65,7 @@ public static class Scenes
             Wire(popup);
             BindButtons(popup);
             if (popup is SettingsPopup settings) BuildSettings(settings);
+            if (popup is StorePopup store) BuildStore(store);
         }
         Set(uiController, "m_popups", popups);
         Set(uiController, "m_canvasScaler", ui.GetComponent<CanvasScaler>());
@@ -122,6 +123,20 @@ public static class Scenes
         }
         popup.transform.Find("LowPowerToggle").GetComponent<Toggle>().onValueChanged.AddListener(popup.OnLowPowerValueChanged);
         popup.transform.Find("DataCollectionToggle").GetComponent<Toggle>().onValueChanged.AddListener(popup.OnDataCollectionValueChanged);
+    }
+
+    // The store's buttons, one a continue pack, each named after its pack; the popup is hidden until shown, so they wake then.
+    static void BuildStore(StorePopup store)
+    {
+        store.gameObject.SetActive(false);
+        for (var type = (StorePopup.ContinuePurchaseType)0; type < StorePopup.ContinuePurchaseType.NumContinuePurchaseTypes; type++)
+        {
+            GameObject part = UI(type.ToString(), store.transform, typeof(Button), typeof(ContinuePurchaseButton));
+            var button = part.GetComponent<ContinuePurchaseButton>();
+            Set(button, "m_purchaseType", type);
+            Wire(button);
+            part.GetComponent<Button>().onClick.AddListener(button.Purchase);
+        }
     }
 
     // The level-complete screen's parts that its transition finds by name.
