@@ -43,7 +43,7 @@ public static class Scenes
             screen.SetActive(false);
             if (type == UIController.ScreenType.LevelComplete) BuildLevelComplete(screen.GetComponent<LevelCompleteScreen>());
             if (type == UIController.ScreenType.LevelSelect) BuildLevelSelect(screen.GetComponent<LevelSelectScreen>());
-            if (type == UIController.ScreenType.SectionSelect) SectionSwitch(screen.transform, true);
+            if (type == UIController.ScreenType.SectionSelect) { SectionSwitch(screen.transform, true); NoAds(screen.transform); }
             if (type == UIController.ScreenType.LevelFailed) Set(screen.GetComponent<LevelFailedScreen>(), "m_continueText", Add<Text>("ContinueText", screen.transform).transform);
             Wire(screen.GetComponent(screenType));
             BindButtons(screen.GetComponent(screenType));
@@ -99,6 +99,13 @@ public static class Scenes
         Wire(progress);
         foreach (var (field, part) in new (string, object)[] { ("m_transitionRoot", root), ("m_areaUI", area), ("m_lines", lines), ("m_buttonsRoot", menu),
             ("m_continuesButton", continues), ("m_popupTransitionRoot", popupRoot), ("m_bootProgress", progress) }) Set(screen, field, part);
+    }
+
+    // The no-ads offer beside the black levels' offer.
+    static void NoAds(Transform parent)
+    {
+        var button = UI("NoAdsButton", parent, typeof(Image), typeof(Button), typeof(NoAdsButton)).GetComponent<NoAdsButton>();
+        button.GetComponent<Button>().onClick.AddListener(button.OnPressed);
     }
 
     // A section switch button, clicked through its Button as the inspector binds it; on section select it only goes to black.

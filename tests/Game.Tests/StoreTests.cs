@@ -81,3 +81,71 @@ public class StoreTests : World
         Assert.False(GameController.Instance.CanShowAds());
     }
 }
+
+public class BlackPurchaseTests : World
+{
+    const string BLACK = GameController.BLACK_PRODUCT_ID;
+
+    static string Text(string name) => GameObject.Find(name).GetComponent<Text>().text;
+
+    [Fact]
+    public void BlackBoughtOpensTheBlackSectionHidesTheOffersAndStopsTheAds()
+    {
+        LoadSystems();
+        GameController.Instance.UIController.ShowScreen(UIController.ScreenType.SectionSelect);
+        Seconds(1.5f);
+        Assert.NotEqual("", Text("BlackDescriptionText"));
+        Assert.NotEqual("", Text("NoAdsText"));
+        Assert.Equal(GameController.Instance.BillingController.LocalisedProductPrice(BLACK), Text("BlackPriceText"));
+        Assert.True(GameObject.Find("NoAdsButton").GetComponent<Button>().enabled);
+
+        AndroidInAppPurchaseManager.TestApproveNextPurchase(BLACK);
+        Tap("NoAdsButton");
+        Frames(3);
+        Assert.Equal("", Text("BlackDescriptionText"));
+        Assert.Equal("", Text("NoAdsText"));
+        Assert.False(GameController.Instance.CanShowAds());
+        Seconds(1.5f);
+        Assert.IsType<LevelSelectScreen>(ActiveScreen);
+        Assert.Equal(GameData.SECTION.BLACK, ((LevelSelectScreen)ActiveScreen).Section);
+
+        GameController.Instance.UIController.ShowScreen(UIController.ScreenType.SectionSelect);
+        Frames(2);
+        Assert.False(GameObject.Find("NoAdsButton").GetComponent<Button>().enabled);
+        NoExceptions();
+    }
+
+    [Fact]
+    public void BuyingBlackInTheAdDataPopupSwapsToTheAnalyticsPopup()
+    {
+        LoadSystems();
+        GameController.Instance.UIController.ShowScreen(UIController.ScreenType.LevelSelect);
+        Seconds(3f);
+        Assert.NotNull(GameObject.Find("AdPermissions"));
+        AndroidInAppPurchaseManager.TestApproveNextPurchase(BLACK);
+        Tap("OnBuyBlackPressed");
+        Frames(3);
+        Assert.Null(GameObject.Find("AdPermissions"));
+        Assert.NotNull(GameObject.Find("AnalyticsPermissions"));
+        Assert.Equal(PrivacyController.CheckType.Analytics, GameController.Instance.PrivacyController.PrivacyCheckType());
+        NoExceptions();
+    }
+
+    [Fact]
+    public void VisibleAdTakesTheBackKey()
+    {
+        LoadSystems();
+        GameController.Instance.UIController.ShowScreen(UIController.ScreenType.LevelSelect);
+        Seconds(3f);
+        Tap("OnYesPressed");
+        Seconds(1f);
+        for (int i = 0; i < 4; i++) GameController.Instance.TryShowAd(true);
+        Frames(2);
+        Assert.True(GameController.Instance.AdsController.AdIsVisible);
+        Commands.Back();
+        Frames(2);
+        Assert.False(GameController.Instance.AdsController.AdIsVisible);
+        Assert.IsType<LevelSelectScreen>(ActiveScreen);
+        NoExceptions();
+    }
+}
