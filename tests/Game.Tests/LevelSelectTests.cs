@@ -219,6 +219,22 @@ public class LevelSelectTests : LevelsWorld
     }
 
     [Fact]
+    public void DebugOptionOpensLockedLevels()
+    {
+        ToLevelSelect();
+        SROptions.Current.LockedLevelsCanBeAccessed = true;
+        try
+        {
+            Tap("Level1");
+            Assert.Same(Data.Areas[0].Levels[1], GameController.Instance.CurrentLevelData);
+            Seconds(1.1f);
+            Assert.IsType<LevelIntroScreen>(ActiveScreen);
+        }
+        finally { SROptions.Current.LockedLevelsCanBeAccessed = false; }
+        NoExceptions();
+    }
+
+    [Fact]
     public void TheIntroLoadsTheLevelsSceneAndBackReturnsToLevelSelect()
     {
         ToLevelSelect();

@@ -9,14 +9,7 @@ public class ServicesTests : World
 {
     static GameController Game => GameController.Instance;
 
-    // Level select as far as its boot progress: the one active screen, as UIController.ShowScreen makes it, with the progress
-    // started as its Show ends. The rest of that Show is the level select's own issue; once it runs, ShowScreen does this.
-    public static void OpenLevelSelect()
-    {
-        for (var t = UIController.ScreenType.CompanySplash; t < UIController.ScreenType.NumScreens; t++)
-            Game.UIController.FindScreen(t).gameObject.SetActive(t == UIController.ScreenType.LevelSelect);
-        Object.FindObjectOfType<LevelSelectScreenProgress>().Initialise(() => { });
-    }
+    public static void OpenLevelSelect() => Game.UIController.ShowScreen(UIController.ScreenType.LevelSelect);
 
     [Fact]
     public void AchievementsAreShownAndScoresSubmittedThroughGooglePlay()
