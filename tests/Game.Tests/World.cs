@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -23,7 +24,7 @@ public abstract class World : IDisposable
     }
 
     // A new program run: handlers that objects of an earlier world added to the game's static events are dropped, and the
-    // level select's once-a-run flag is cleared.
+    // statics a run starts with are set again: the back button on and unheard, the level select's once-a-run flag clear.
     static void ForgetStaticHandlers()
     {
         foreach (Type type in typeof(GameController).Assembly.GetTypes())
@@ -38,8 +39,12 @@ public abstract class World : IDisposable
         // SROptions.Current outlives worlds too: its events start empty.
         foreach (FieldInfo f in typeof(SROptions).GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
             if (typeof(Delegate).IsAssignableFrom(f.FieldType)) f.SetValue(SROptions.Current, null);
-        typeof(LevelSelectScreenProgress).GetField("s_completedOnceThisRun", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
+        SetStatic(typeof(HardwareBackButton), "s_enabled", true);
+        SetStatic(typeof(HardwareBackButton), "s_listeners", new List<HardwareBackButton.Pressed>());
+        SetStatic(typeof(LevelSelectScreenProgress), "s_completedOnceThisRun", false);
     }
+
+    static void SetStatic(Type type, string field, object value) => type.GetField(field, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, value);
 
     // The program started again on the same PlayerPrefs file.
     protected static void Restart()
