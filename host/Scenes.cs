@@ -147,7 +147,8 @@ public static class Scenes
         }
     }
 
-    // The HUD's red and blue element buttons, which the button tutorials lift into view, the tutorials' fade and the message tutorials' tap.
+    // The HUD's red and blue element buttons, which the button tutorials lift into view; the tutorials' fade, the message
+    // tutorials' tap and the colour tutorial's element, the level's fan.
     static void BuildElementButtons(Transform hud)
     {
         hud.Find("Tutorials").gameObject.AddComponent<CanvasGroup>();
