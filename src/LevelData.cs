@@ -160,7 +160,7 @@ public class LevelData : BaseScriptableObject {
         /// <summary>
         /// This is a count of the values above, not a medal.
         /// </summary>
-        NumMedalTypes
+        NumMedals
     }
 
     /// <summary>

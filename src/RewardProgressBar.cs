@@ -16,8 +16,8 @@ public class RewardProgressBar : MonoBehaviour, ISerializationCallbackReceiver
 	/// </summary>
 	private float[] m_limits = new float[] { 0.0f, 25.0f, 50.0f, 75.0f };
 	[SerializeField]
-	private Color[] m_colours = new Color[(int)LevelData.Medal.NumMedalTypes];
-	private Image[] m_elementImages = new Image[(int)LevelData.Medal.NumMedalTypes];
+	private Color[] m_colours = new Color[(int)LevelData.Medal.NumMedals];
+	private Image[] m_elementImages = new Image[(int)LevelData.Medal.NumMedals];
 
 	private float m_timelimit = 100.0f;
 
@@ -43,7 +43,7 @@ public class RewardProgressBar : MonoBehaviour, ISerializationCallbackReceiver
 		RectTransform rectTransform = GetComponent<RectTransform>();
 		float posX = rectTransform.sizeDelta.x;
 
-		for (int i = 0; i < (int)LevelData.Medal.NumMedalTypes; ++i)
+		for (int i = 0; i < (int)LevelData.Medal.NumMedals; ++i)
 		{
 			// Example: with limit 100, bands 0/25/50/75 and a bar 200 wide, each band is 25/100 of
 			// the width, so 50 units.
@@ -69,10 +69,10 @@ public class RewardProgressBar : MonoBehaviour, ISerializationCallbackReceiver
 
 		RectTransform rectTransform = GetComponent<RectTransform>();
 
-		float width = rectTransform.sizeDelta.x / (float)LevelData.Medal.NumMedalTypes;
+		float width = rectTransform.sizeDelta.x / (float)LevelData.Medal.NumMedals;
 		float posX = rectTransform.sizeDelta.x;
 		
-		for (int i = 0; i < (int)LevelData.Medal.NumMedalTypes; ++i)
+		for (int i = 0; i < (int)LevelData.Medal.NumMedals; ++i)
 		{
 			// Segments are rebuilt as new GameObjects each time and the previous ones are
 			// destroyed first.
@@ -138,7 +138,7 @@ public class RewardProgressBar : MonoBehaviour, ISerializationCallbackReceiver
 	{
 		RectTransform rectTransform = GetComponent<RectTransform>();
 
-		for (int i = 0; i < (int)LevelData.Medal.NumMedalTypes; ++i)
+		for (int i = 0; i < (int)LevelData.Medal.NumMedals; ++i)
 		{
 			float limit = i < (int)LevelData.Medal.Gold ? limits[i + 1] : timeLimit;
 			// If a band has zero length the division is by zero, and Clamp01 of NaN or infinity
