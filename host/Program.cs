@@ -77,6 +77,8 @@ public static class Commands
     {
         GameScreen screen = ActiveScreen();
         var texts = UnityEngine.Object.FindObjectsOfType<Text>().Where(t => !string.IsNullOrEmpty(t.text)).Select(t => $"  {t.name}: {t.text}");
-        return "screen: " + (screen != null ? screen.name : "none") + Environment.NewLine + string.Join(Environment.NewLine, texts);
+        UIController ui = UnityEngine.Object.FindObjectOfType<UIController>();
+        string fade = ui != null && ui.FadePanelIsVisible() ? " (behind the fade panel)" : "";
+        return "screen: " + (screen != null ? screen.name : "none") + fade + Environment.NewLine + string.Join(Environment.NewLine, texts);
     }
 }
