@@ -81,7 +81,7 @@ namespace DG.Tweening
             return Make(target, duration, () => { float from = target.fieldOfView; return e => target.fieldOfView = from + (endValue - from) * e; });
         }
 
-        public static Tweener DOMove(this Rigidbody target, Vector3 endValue, float duration, bool snapping = false)
+        public static Tweener DOMove(this Rigidbody target, Vector3 endValue, float duration, bool snapping)
         {
             return Make(target, duration, () =>
             {
@@ -94,7 +94,7 @@ namespace DG.Tweening
             });
         }
 
-        public static Tweener DORotate(this Rigidbody target, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast)
+        public static Tweener DORotate(this Rigidbody target, Vector3 endValue, float duration, RotateMode mode)
         {
             return Rotate(target, duration, () => target.rotation, () => Quaternion.Euler(endValue), q => target.MoveRotation(q));
         }

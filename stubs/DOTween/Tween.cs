@@ -66,7 +66,7 @@ namespace DG.Tweening
             m_paused = m_complete = false;
         }
 
-        public void Restart(bool includeDelay = true)
+        public void Restart(bool includeDelay)
         {
             if (m_killed) return;
             isBackwards = false;

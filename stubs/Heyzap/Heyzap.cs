@@ -33,7 +33,6 @@ namespace Heyzap
 	{
 		public static void SetDisplayListener(Action<string, string> listener) => HZRunner.Get().Interstitial.Listener = listener;
 		public static void Fetch() => HZRunner.Get().Interstitial.Available = true;
-		public static bool IsAvailable() => HZRunner.Get().Interstitial.Available;
 		public static void Show() => HZRunner.Get().Interstitial.Show();
 	}
 

@@ -6,7 +6,7 @@ namespace InControl
 {
 	public enum InputControlType { LeftStickY, Action2, Back }
 
-	public enum TouchUnitType { Pixels, Percent }
+	public enum TouchUnitType { Pixels }
 
 	public class InputControl
 	{

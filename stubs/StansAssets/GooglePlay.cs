@@ -6,7 +6,7 @@ using SA.Common.Models;
 using SA.Common.Pattern;
 using UnityEngine;
 
-public enum GPConnectionState { STATE_UNCONFIGURED, STATE_CONNECTING, STATE_CONNECTED, STATE_DISCONNECTED }
+public enum GPConnectionState { STATE_CONNECTING, STATE_CONNECTED, STATE_DISCONNECTED }
 
 public enum GP_ConnectionResultCode { UNKNOWN, SUCCESS }
 

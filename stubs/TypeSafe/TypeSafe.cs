@@ -6,8 +6,6 @@ namespace TypeSafe
 {
     public interface IResource
     {
-        string Name { get; }
-        string Path { get; }
         void Unload();
     }
 
@@ -62,16 +60,13 @@ namespace TypeSafe
 
     public sealed class Layer
     {
-        public readonly string name;
         public readonly int index;
-        public Layer(string name, int index) { this.name = name; this.index = index; }
+        public Layer(string name, int index) { this.index = index; }
         public static implicit operator int(Layer layer) { return layer.index; }
     }
 
     public sealed class SortingLayer
     {
-        public readonly string name;
-        public readonly int id;
-        public SortingLayer(string name, int id) { this.name = name; this.id = id; }
+        public SortingLayer(string name, int id) { }
     }
 }

@@ -48,7 +48,7 @@ namespace UnityEngine
             OnReset?.Invoke();
         }
 
-        public static void Step(float dt = 1f / 60f)
+        public static void Step(float dt)
         {
             SceneManagement.SceneManager.ProcessPending();
             Time.Advance(dt);
@@ -69,11 +69,6 @@ namespace UnityEngine
             foreach (var mb in AllBehaviours())
             {
                 if (!mb.gameObject.activeInHierarchy || mb.m_destroyed) continue;
-                foreach (var inv in mb.m_invokes.Where(i => i.time <= Time.time).ToList())
-                {
-                    mb.m_invokes.Remove(inv);
-                    mb.Call(inv.method);
-                }
                 foreach (var co in mb.m_coroutines.ToList()) if (!co.m_done && co.Ready()) co.Step();
             }
             foreach (var mb in Live()) if (mb.m_started) mb.Call("LateUpdate");
@@ -86,8 +81,8 @@ namespace UnityEngine
             SceneManagement.SceneManager.ProcessPending();
         }
 
-        public static void Run(int frames, float dt = 1f / 60f) { for (int i = 0; i < frames; i++) Step(dt); }
-        public static void RunSeconds(float seconds, float dt = 1f / 60f) => Run(Mathf.CeilToInt(seconds / dt), dt);
+        public static void Run(int frames, float dt) { for (int i = 0; i < frames; i++) Step(dt); }
+        public static void RunSeconds(float seconds, float dt) => Run(Mathf.CeilToInt(seconds / dt), dt);
 
         static List<MonoBehaviour> AllBehaviours() => AllObjects().SelectMany(g => g.m_components).OfType<MonoBehaviour>().ToList();
         static List<MonoBehaviour> Live() => AllBehaviours().Where(mb => mb.isActiveAndEnabled && mb.m_awoken).ToList();
@@ -166,7 +161,7 @@ namespace UnityEngine
             if (c is MonoBehaviour mb)
             {
                 if (mb.m_enableNotified) { mb.m_enableNotified = false; mb.Call("OnDisable"); }
-                mb.StopAllCoroutines(); mb.CancelInvoke();
+                mb.StopAllCoroutines();
                 if (mb.m_awoken) mb.Call("OnDestroy");
             }
             c.m_destroyed = true;
@@ -212,9 +207,7 @@ namespace UnityEngine
                 {
                     mb.m_awoken = mb.m_enableNotified = mb.m_started = false;
                     typeof(MonoBehaviour).GetField("m_coroutines", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(mb, new List<Coroutine>());
-                    typeof(MonoBehaviour).GetField("m_invokes", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(mb, new List<(string, float)>());
                 }
-                if (copy is ICloneFixup fix) fix.AfterClone();
                 go.m_components.Add(copy);
                 map[c] = copy;
             }
@@ -245,7 +238,4 @@ namespace UnityEngine
                 }
         }
     }
-
-    // Components holding per-instance collections implement this so that a copy made by Instantiate gets its own.
-    internal interface ICloneFixup { void AfterClone(); }
 }

@@ -15,8 +15,6 @@ namespace UnityEngine
         readonly int m_id = s_nextId++;
 
         public virtual string name { get => m_name; set => m_name = value ?? ""; }
-        public int GetInstanceID() => m_id;
-        internal bool Alive => !m_destroyed;
 
         public static implicit operator bool(Object o) => !ReferenceEquals(o, null) && !o.m_destroyed;
         public static bool operator ==(Object a, Object b)
@@ -44,14 +42,6 @@ namespace UnityEngine
         }
 
         public static T Instantiate<T>(T original) where T : Object => (T)Engine.Clone(original, null);
-        public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Engine.Clone(original, parent);
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-        {
-            T clone = Instantiate(original);
-            Transform t = (clone as GameObject)?.transform ?? (clone as Component)?.transform;
-            if (t != null) { t.position = position; t.rotation = rotation; }
-            return clone;
-        }
 
         public static T FindObjectOfType<T>() where T : Object => FindObjectsOfType<T>().FirstOrDefault();
         public static T[] FindObjectsOfType<T>() where T : Object => Engine.AllObjects().Where(g => g.activeInHierarchy)
@@ -74,11 +64,10 @@ namespace UnityEngine
         public bool CompareTag(string t) => m_gameObject.CompareTag(t);
         public T GetComponent<T>() => m_gameObject.GetComponent<T>();
         public Component GetComponent(Type t) => m_gameObject.GetComponent(t);
-        public T[] GetComponents<T>() => m_gameObject.GetComponents<T>();
         public T GetComponentInChildren<T>(bool includeInactive = false) => m_gameObject.GetComponentInChildren<T>(includeInactive);
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => m_gameObject.GetComponentsInChildren<T>(includeInactive);
         public T GetComponentInParent<T>() => m_gameObject.GetComponentInParent<T>();
-        public void SendMessage(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => m_gameObject.SendMessage(method, value, options);
+        public void SendMessage(string method, object value, SendMessageOptions options = SendMessageOptions.RequireReceiver) => m_gameObject.SendMessage(method, value, options);
     }
 
     public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
@@ -103,7 +92,6 @@ namespace UnityEngine
     {
         internal bool m_awoken, m_enableNotified, m_started;
         internal readonly List<Coroutine> m_coroutines = new List<Coroutine>();
-        internal readonly List<(string method, float time)> m_invokes = new List<(string, float)>();
 
         internal void Call(string method, params object[] args) => Engine.CallMethod(this, method, args);
         internal void DoAwake() { if (m_awoken) return; m_awoken = true; Call("Awake"); }
@@ -121,15 +109,7 @@ namespace UnityEngine
             co.Step();
             return co;
         }
-        public void StopCoroutine(Coroutine co) { if (co != null) { co.m_done = true; m_coroutines.Remove(co); } }
-        public void StopCoroutine(IEnumerator routine) { foreach (var co in m_coroutines.Where(c => c.m_root == routine).ToList()) StopCoroutine(co); }
         public void StopAllCoroutines() { foreach (var co in m_coroutines) co.m_done = true; m_coroutines.Clear(); }
-        public void Invoke(string method, float time) => m_invokes.Add((method, Time.time + time));
-        public void CancelInvoke() => m_invokes.Clear();
-        public void CancelInvoke(string method) => m_invokes.RemoveAll(i => i.method == method);
-        public bool IsInvoking(string method) => m_invokes.Any(i => i.method == method);
-        public bool IsInvoking() => m_invokes.Count > 0;
-        public static void print(object message) => Debug.Log(message);
     }
 
     public class GameObject : Object
@@ -140,7 +120,6 @@ namespace UnityEngine
         public int layer;
         public string tag = "Untagged";
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, new Type[0]) { }
         public GameObject(string name, params Type[] components)
         {
@@ -152,7 +131,6 @@ namespace UnityEngine
         }
 
         public Transform transform => (Transform)m_components[0];
-        public GameObject gameObject => this;
         public bool activeSelf => m_activeSelf;
         public bool activeInHierarchy => m_activeSelf && !m_destroyed && !m_asset && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
         public bool CompareTag(string t) => tag == t;
@@ -207,9 +185,8 @@ namespace UnityEngine
         }
 
         public static GameObject Find(string name) => Engine.AllObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
-        public static GameObject FindWithTag(string tag) => Engine.AllObjects().FirstOrDefault(g => g.tag == tag && g.activeInHierarchy);
 
-        public void SendMessage(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+        public void SendMessage(string method, object value, SendMessageOptions options = SendMessageOptions.RequireReceiver)
         {
             bool received = false;
             foreach (var mb in GetComponents<MonoBehaviour>())
@@ -223,64 +200,25 @@ namespace UnityEngine
     public class Coroutine : YieldInstruction
     {
         readonly MonoBehaviour m_owner;
-        internal readonly IEnumerator m_root;
-        readonly Stack<IEnumerator> m_stack = new Stack<IEnumerator>();
-        object m_wait;
+        readonly IEnumerator m_routine;
         float m_resumeAt = -1f;
         int m_yieldFrame = -1;
         internal bool m_done;
 
-        internal Coroutine(MonoBehaviour owner, IEnumerator routine) { m_owner = owner; m_root = routine; m_stack.Push(routine); }
+        internal Coroutine(MonoBehaviour owner, IEnumerator routine) { m_owner = owner; m_routine = routine; }
 
-        internal bool Ready()
-        {
-            if (Time.frameCount == m_yieldFrame) return false;
-            switch (m_wait)
-            {
-                case WaitForSeconds w: return Time.time >= m_resumeAt;
-                case WaitForSecondsRealtime w: return Time.unscaledTime >= m_resumeAt;
-                case Coroutine c: return c.m_done;
-                case CustomYieldInstruction c: return !c.keepWaiting;
-                default: return true;
-            }
-        }
+        internal bool Ready() => Time.frameCount != m_yieldFrame && Time.time >= m_resumeAt;
 
         internal void Step()
         {
-            while (!m_done)
-            {
-                IEnumerator top = m_stack.Peek();
-                bool more;
-                try { more = top.MoveNext(); }
-                catch (Exception e) { Engine.LogException(e); m_done = true; break; }
-                if (!more)
-                {
-                    m_stack.Pop();
-                    if (m_stack.Count == 0) { m_done = true; break; }
-                    continue;
-                }
-                object y = top.Current;
-                if (y is IEnumerator nested && !(y is CustomYieldInstruction)) { m_stack.Push(nested); continue; }
-                m_wait = y;
-                m_yieldFrame = Time.frameCount;
-                if (y is WaitForSeconds ws) m_resumeAt = Time.time + ws.m_seconds;
-                else if (y is WaitForSecondsRealtime wr) m_resumeAt = Time.unscaledTime + wr.m_seconds;
-                break;
-            }
-            if (m_done) m_owner.m_coroutines.Remove(this);
+            bool more;
+            try { more = m_routine.MoveNext(); }
+            catch (Exception e) { Engine.LogException(e); more = false; }
+            if (!more) { m_done = true; m_owner.m_coroutines.Remove(this); return; }
+            m_yieldFrame = Time.frameCount;
+            m_resumeAt = m_routine.Current is WaitForSeconds ws ? Time.time + ws.m_seconds : -1f;
         }
     }
 
     public sealed class WaitForSeconds : YieldInstruction { internal float m_seconds; public WaitForSeconds(float seconds) { m_seconds = seconds; } }
-    public sealed class WaitForSecondsRealtime : YieldInstruction { internal float m_seconds; public WaitForSecondsRealtime(float seconds) { m_seconds = seconds; } }
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
-    public abstract class CustomYieldInstruction : IEnumerator
-    {
-        public abstract bool keepWaiting { get; }
-        public object Current => null;
-        public bool MoveNext() => keepWaiting;
-        public void Reset() { }
-    }
-    public sealed class WaitUntil : CustomYieldInstruction { readonly Func<bool> m_p; public WaitUntil(Func<bool> p) { m_p = p; } public override bool keepWaiting => !m_p(); }
-    public sealed class WaitWhile : CustomYieldInstruction { readonly Func<bool> m_p; public WaitWhile(Func<bool> p) { m_p = p; } public override bool keepWaiting => m_p(); }
 }

@@ -4,34 +4,26 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
-    public enum RigidbodyConstraints { None = 0, FreezePositionZ = 8, FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotation = 112, FreezeAll = 126 }
+    public enum ForceMode { Force, Acceleration }
 
     public class Rigidbody : Component
     {
         public Vector3 velocity, angularVelocity;
-        public bool useGravity = true, isKinematic, detectCollisions = true;
+        public bool useGravity = true, isKinematic;
         public float mass = 1f, drag, angularDrag = 0.05f, maxAngularVelocity = 7f;
-        public RigidbodyConstraints constraints;
         Vector3 m_force, m_torque;
         internal bool m_sleeping;
 
-        public Vector3 position { get => transform.position; set => transform.position = value; }
-        public Quaternion rotation { get => transform.rotation; set => transform.rotation = value; }
+        public Vector3 position => transform.position;
+        public Quaternion rotation => transform.rotation;
         public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force)
         {
             m_sleeping = false;
-            switch (mode)
-            {
-                case ForceMode.Force: m_force += force / mass; break;
-                case ForceMode.Acceleration: m_force += force; break;
-                case ForceMode.Impulse: velocity += force / mass; break;
-                default: velocity += force; break;
-            }
+            m_force += mode == ForceMode.Force ? force / mass : force;
         }
         public void AddForce(float x, float y, float z, ForceMode mode = ForceMode.Force) => AddForce(new Vector3(x, y, z), mode);
-        public void AddTorque(Vector3 torque, ForceMode mode = ForceMode.Force) => m_torque += mode == ForceMode.Force || mode == ForceMode.Impulse ? torque / mass : torque;
-        public void AddRelativeTorque(float x, float y, float z, ForceMode mode = ForceMode.Force) => AddTorque(transform.TransformDirection(new Vector3(x, y, z)), mode);
+        public void AddTorque(Vector3 torque, ForceMode mode) => m_torque += mode == ForceMode.Force ? torque / mass : torque;
+        public void AddRelativeTorque(float x, float y, float z, ForceMode mode) => AddTorque(transform.TransformDirection(new Vector3(x, y, z)), mode);
         public void MovePosition(Vector3 p) => transform.position = p;
         public void MoveRotation(Quaternion q) => transform.rotation = q;
         public void Sleep() { m_sleeping = true; velocity = angularVelocity = Vector3.zero; }
@@ -45,8 +37,6 @@ namespace UnityEngine
             velocity = (velocity + accel * dt) * (1f / (1f + drag * dt));
             angularVelocity = (angularVelocity + m_torque * dt) * (1f / (1f + angularDrag * dt));
             if (angularVelocity.magnitude > maxAngularVelocity) angularVelocity = angularVelocity.normalized * maxAngularVelocity;
-            if ((constraints & RigidbodyConstraints.FreezePositionZ) != 0) velocity.z = 0;
-            if ((constraints & RigidbodyConstraints.FreezeRotation) == RigidbodyConstraints.FreezeRotation) angularVelocity = Vector3.zero;
             m_force = m_torque = Vector3.zero;
             transform.position += velocity * dt;
             float angle = angularVelocity.magnitude * dt * Mathf.Rad2Deg;
@@ -54,24 +44,21 @@ namespace UnityEngine
         }
     }
 
-    public class PhysicMaterial : Object
-    {
-        public float bounciness, dynamicFriction = 0.6f, staticFriction = 0.6f;
-    }
+    public class PhysicMaterial : Object { }
 
     public class Collider : Component
     {
         bool m_enabled = true;
         public bool enabled { get => m_enabled; set => m_enabled = value; }
         public bool isTrigger;
-        public PhysicMaterial sharedMaterial, material;
+        public PhysicMaterial sharedMaterial;
         public Rigidbody attachedRigidbody => GetComponentInParent<Rigidbody>();
         public virtual Bounds bounds => new Bounds(transform.position, transform.lossyScale);
         public bool Raycast(Ray ray, out RaycastHit hit, float maxDistance)
         {
             hit = default;
             if (!bounds.IntersectRay(ray, out float d) || d > maxDistance) return false;
-            hit = new RaycastHit { collider = this, distance = d, point = ray.GetPoint(d) };
+            hit = new RaycastHit { collider = this, distance = d };
             return true;
         }
     }
@@ -104,7 +91,6 @@ namespace UnityEngine
     public class MeshCollider : Collider
     {
         public Mesh sharedMesh;
-        public bool convex;
         public override Bounds bounds
         {
             get { Bounds local = sharedMesh != null ? sharedMesh.bounds : new Bounds(Vector3.zero, Vector3.one); return new Bounds(transform.TransformPoint(local.center), Vector3.Scale(local.size, transform.lossyScale)); }
@@ -114,28 +100,21 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Collider collider;
-        public Vector3 point, normal;
         public float distance;
-        public Transform transform => collider?.transform;
-        public Rigidbody rigidbody => collider?.attachedRigidbody;
     }
 
     public class Collision
     {
         public Collider collider;
-        public GameObject gameObject => collider?.gameObject;
-        public Vector3 relativeVelocity;
     }
 
     public static class Physics
     {
         public static Vector3 gravity = new Vector3(0, -9.81f, 0);
-        public const int DefaultRaycastLayers = -5;
         static readonly HashSet<(Collider, Collider)> s_overlaps = new HashSet<(Collider, Collider)>();
 
         public static bool Raycast(Ray ray, float maxDistance, int layerMask) => Raycast(ray, out _, maxDistance, layerMask);
-        public static bool Raycast(Ray ray, out RaycastHit hit) => Raycast(ray, out hit, float.PositiveInfinity, DefaultRaycastLayers);
-        public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance, int layerMask = DefaultRaycastLayers)
+        public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance, int layerMask)
         {
             hit = default; bool found = false;
             foreach (Collider c in Engine.Active<Collider>())
@@ -175,9 +154,9 @@ namespace UnityEngine
 
     public struct JointLimits { public float min, max; }
     public struct SoftJointLimit { public float limit; }
-    public enum ConfigurableJointMotion { Locked, Limited, Free }
-    public class Joint : Component { public Rigidbody connectedBody; public Vector3 axis = Vector3.right, anchor; }
-    public class HingeJoint : Joint { public bool useLimits; public JointLimits limits; public float angle => transform.localEulerAngles.z; }
+    public enum ConfigurableJointMotion { Locked, Limited }
+    public class Joint : Component { public Vector3 axis = Vector3.right, anchor; }
+    public class HingeJoint : Joint { public bool useLimits; public JointLimits limits; }
     public class ConfigurableJoint : Joint
     {
         public ConfigurableJointMotion xMotion, yMotion, zMotion, angularXMotion, angularYMotion, angularZMotion;

@@ -5,11 +5,8 @@ namespace UnityEngine
 {
     public class Camera : Behaviour
     {
-        public float fieldOfView = 60f, nearClipPlane = 0.3f, farClipPlane = 1000f, orthographicSize = 5f;
+        public float fieldOfView = 60f, orthographicSize = 5f;
         public bool orthographic;
-        public Color backgroundColor;
-        public int cullingMask = -1;
-        public float depth;
         public static Camera main => Engine.Active<Camera>().FirstOrDefault(c => c.enabled && c.CompareTag("MainCamera"));
         float Aspect => (float)Screen.width / Screen.height;
 
@@ -33,7 +30,7 @@ namespace UnityEngine
 
     public class Shader : Object { }
     public class Font : Object { }
-    public class TextAsset : Object { public string text = ""; }
+    public class TextAsset : Object { }
     public class AudioClip : Object { public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream) => new AudioClip { name = name }; }
     public class Texture : Object { public int width = 1, height = 1; }
     public class Texture2D : Texture { }
@@ -42,17 +39,13 @@ namespace UnityEngine
     public class Material : Object
     {
         public Color color = Color.white;
-        public Texture mainTexture;
-        public Shader shader;
-        public Material(Material source) { color = source.color; mainTexture = source.mainTexture; shader = source.shader; name = source.name; }
-        public Material(Shader shader) { this.shader = shader; }
+        public Material(Shader shader) { }
         protected Material() { }
     }
 
     public class Mesh : Object
     {
         public Vector3[] vertices = new Vector3[0];
-        public int[] triangles = new int[0];
         public Bounds bounds
         {
             get
@@ -65,44 +58,26 @@ namespace UnityEngine
         }
     }
 
-    public class MeshFilter : Component { public Mesh sharedMesh, mesh; }
+    public class MeshFilter : Component { public Mesh sharedMesh; }
 
     public class Renderer : Component
     {
-        public bool enabled = true;
         public Material sharedMaterial;
-        public Material material { get => sharedMaterial; set => sharedMaterial = value; }
-        public Material[] sharedMaterials { get => new[] { sharedMaterial }; set => sharedMaterial = value.FirstOrDefault(); }
-        public Material[] materials { get => sharedMaterials; set => sharedMaterials = value; }
-        public Bounds bounds => new Bounds(transform.position, transform.lossyScale);
     }
     public class MeshRenderer : Renderer { }
-    public class SpriteRenderer : Renderer { public Sprite sprite; public Color color = Color.white; }
 
     public class ParticleSystem : Component
     {
-        public bool isPlaying { get; private set; }
         public int emitted { get; private set; }
-        public MainModule main => new MainModule(this);
         public ForceOverLifetimeModule forceOverLifetime => new ForceOverLifetimeModule(this);
         internal Color m_startColor = Color.white;
         internal bool m_forceEnabled;
         internal Vector3 m_force;
         public Color startColor { get => m_startColor; set => m_startColor = value; }
-        public void Play() => isPlaying = true;
-        public void Stop() => isPlaying = false;
-        public void Pause() => isPlaying = false;
-        public void Clear() => emitted = 0;
+        public void Pause() { }
         public void Emit(int count) => emitted += count;
 
-        public struct MinMaxColor { public Color color; public MinMaxColor(Color c) { color = c; } public static implicit operator MinMaxColor(Color c) => new MinMaxColor(c); }
         public struct MinMaxCurve { public float constant; public MinMaxCurve(float c) { constant = c; } public static implicit operator MinMaxCurve(float c) => new MinMaxCurve(c); }
-        public struct MainModule
-        {
-            readonly ParticleSystem m_ps;
-            internal MainModule(ParticleSystem ps) { m_ps = ps; }
-            public MinMaxColor startColor { get => m_ps.m_startColor; set => m_ps.m_startColor = value.color; }
-        }
         public struct ForceOverLifetimeModule
         {
             readonly ParticleSystem m_ps;
@@ -114,7 +89,7 @@ namespace UnityEngine
             public MinMaxCurve z { get => m_ps.m_force.z; set => m_ps.m_force.z = value.constant; }
         }
     }
-    public enum ParticleSystemSimulationSpace { Local, World }
+    public enum ParticleSystemSimulationSpace { World }
 
     public struct AnimatorStateInfo
     {

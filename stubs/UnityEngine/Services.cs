@@ -8,10 +8,9 @@ namespace UnityEngine.SceneManagement
     public struct Scene
     {
         public string name;
-        public int buildIndex;
     }
 
-    public enum LoadSceneMode { Single, Additive }
+    public enum LoadSceneMode { Additive }
 
     public static class SceneManager
     {
@@ -29,11 +28,7 @@ namespace UnityEngine.SceneManagement
             s_pending = name;
         }
         // An additive load adds the scene's objects at once (the stand-in's builders are code).
-        public static void LoadScene(string name, LoadSceneMode mode)
-        {
-            if (mode == LoadSceneMode.Single) LoadScene(name);
-            else Engine.Build(s_scenes[name].build);
-        }
+        public static void LoadScene(string name, LoadSceneMode mode) => Engine.Build(s_scenes[name].build);
         public static void LoadScene(int index) => LoadScene(s_scenes.First(s => s.Value.index == index).Key);
 
         internal static void ProcessPending()
@@ -42,7 +37,7 @@ namespace UnityEngine.SceneManagement
             string name = s_pending;
             s_pending = null;
             foreach (GameObject root in Engine.Roots.Where(g => !g.m_dontDestroy).ToList()) Engine.DestroyNow(root);
-            s_active = new Scene { name = name, buildIndex = s_scenes[name].index };
+            s_active = new Scene { name = name };
             Debug.Log("Scene loaded: " + name);
             Engine.Build(s_scenes[name].build);
             OnSceneLoaded?.Invoke(name);
@@ -141,11 +136,6 @@ namespace UnityEngine
 
 namespace UnityEngine.Assertions
 {
-    public static class Assert
-    {
-        public static void IsTrue(bool condition, string message = null) { if (!condition) throw new Exception("Assertion failed: " + message); }
-        public static void IsFalse(bool condition, string message = null) => IsTrue(!condition, message);
-        public static void IsNotNull(object value, string message = null) => IsTrue(value != null && !(value is Object o && !o), message);
-        public static void AreEqual<T>(T expected, T actual, string message = null) => IsTrue(Equals(expected, actual), message);
-    }
+    // src imports the namespace but uses nothing from it.
+    internal static class NamespacePlaceholder { }
 }

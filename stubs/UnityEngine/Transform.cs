@@ -24,12 +24,7 @@ namespace UnityEngine
         public Transform root { get { Transform t = this; while (t.m_parent != null) t = t.m_parent; return t; } }
         public int childCount => m_children.Count;
         public Transform GetChild(int i) => m_children[i];
-        public int GetSiblingIndex() => m_parent == null ? 0 : m_parent.m_children.IndexOf(this);
-        public void SetSiblingIndex(int i) { if (m_parent == null) return; m_parent.m_children.Remove(this); m_parent.m_children.Insert(Mathf.Clamp(i, 0, m_parent.m_children.Count), this); }
-        public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
-        public void SetAsFirstSibling() => SetSiblingIndex(0);
         public IEnumerator GetEnumerator() => new List<Transform>(m_children).GetEnumerator();
-        public bool IsChildOf(Transform p) { for (Transform t = this; t != null; t = t.m_parent) if (t == p) return true; return false; }
 
         public void SetParent(Transform p) => SetParent(p, true);
         public void SetParent(Transform p, bool worldPositionStays)
@@ -74,11 +69,9 @@ namespace UnityEngine
             set => localRotation = m_parent == null ? value : Quaternion.Inverse(m_parent.rotation) * value;
         }
         public Vector3 lossyScale => m_parent == null ? localScale : Vector3.Scale(m_parent.lossyScale, localScale);
-        public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
-        public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
-        public Vector3 forward { get => rotation * Vector3.forward; set => rotation = Quaternion.LookRotation(value); }
-        public Vector3 up { get => rotation * Vector3.up; set => rotation = Quaternion.FromToRotation(Vector3.up, value); }
-        public Vector3 right { get => rotation * Vector3.right; set => rotation = Quaternion.FromToRotation(Vector3.right, value); }
+        public Vector3 eulerAngles => rotation.eulerAngles;
+        public Vector3 forward => rotation * Vector3.forward;
+        public Vector3 up => rotation * Vector3.up;
 
         public Vector3 TransformPoint(Vector3 p) => position + rotation * Vector3.Scale(lossyScale, p);
         public Vector3 InverseTransformPoint(Vector3 p)
@@ -89,38 +82,18 @@ namespace UnityEngine
         public Vector3 TransformDirection(Vector3 d) => rotation * d;
         public Vector3 TransformVector(Vector3 v) => rotation * Vector3.Scale(lossyScale, v);
         public Vector3 InverseTransformVector(Vector3 v) { Vector3 l = Quaternion.Inverse(rotation) * v, s = lossyScale; return new Vector3(Div(l.x, s.x), Div(l.y, s.y), Div(l.z, s.z)); }
-        public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
-        public void Translate(Vector3 d) => localPosition += localRotation * d;
-        public void Rotate(Vector3 euler) => localRotation = localRotation * Quaternion.Euler(euler);
-        public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
-        public void Rotate(Vector3 axis, float angle) => localRotation = localRotation * Quaternion.AngleAxis(angle, axis);
-        public void LookAt(Vector3 target) => rotation = Quaternion.LookRotation(target - position);
-        public void LookAt(Transform target) => LookAt(target.position);
     }
 
     public class RectTransform : Transform
     {
         public Vector2 anchorMin = new Vector2(0.5f, 0.5f), anchorMax = new Vector2(0.5f, 0.5f), pivot = new Vector2(0.5f, 0.5f), sizeDelta = new Vector2(100, 100);
         public Vector2 anchoredPosition { get => localPosition; set => localPosition = new Vector3(value.x, value.y, localPosition.z); }
-        public Vector3 anchoredPosition3D { get => localPosition; set => localPosition = value; }
         public Rect rect => new Rect(-pivot.x * sizeDelta.x, -pivot.y * sizeDelta.y, sizeDelta.x, sizeDelta.y);
-        public Vector2 offsetMin
-        {
-            get => anchoredPosition - Vector2.Scale(sizeDelta, pivot);
-            set { Vector2 d = value - offsetMin; sizeDelta -= d; anchoredPosition += Vector2.Scale(d, Vector2.one - pivot); }
-        }
-        public Vector2 offsetMax
-        {
-            get => anchoredPosition + Vector2.Scale(sizeDelta, Vector2.one - pivot);
-            set { Vector2 d = value - offsetMax; sizeDelta += d; anchoredPosition += Vector2.Scale(d, pivot); }
-        }
-        public void SetSizeWithCurrentAnchors(Axis axis, float size) { if (axis == Axis.Horizontal) sizeDelta.x = size; else sizeDelta.y = size; }
         public void GetWorldCorners(Vector3[] corners)
         {
             Rect r = rect;
             corners[0] = TransformPoint(new Vector3(r.xMin, r.yMin)); corners[1] = TransformPoint(new Vector3(r.xMin, r.yMax));
             corners[2] = TransformPoint(new Vector3(r.xMax, r.yMax)); corners[3] = TransformPoint(new Vector3(r.xMax, r.yMin));
         }
-        public enum Axis { Horizontal, Vertical }
     }
 }
