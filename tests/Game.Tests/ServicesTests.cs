@@ -9,7 +9,7 @@ public class ServicesTests : World
 {
     static GameController Game => GameController.Instance;
 
-    public static void OpenLevelSelect() => Game.UIController.ShowScreen(UIController.ScreenType.LevelSelect);
+    internal static void OpenLevelSelect() => Game.UIController.ShowScreen(UIController.ScreenType.LevelSelect);
 
     [Fact]
     public void AchievementsAreShownAndScoresSubmittedThroughGooglePlay()
