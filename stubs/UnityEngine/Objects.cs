@@ -44,8 +44,7 @@ namespace UnityEngine
         public static T Instantiate<T>(T original) where T : Object => (T)Engine.Clone(original, null);
 
         public static T FindObjectOfType<T>() where T : Object => FindObjectsOfType<T>().FirstOrDefault();
-        public static T[] FindObjectsOfType<T>() where T : Object => Engine.AllObjects().Where(g => g.activeInHierarchy)
-            .SelectMany(g => g.m_components).OfType<T>().ToArray();
+        public static T[] FindObjectsOfType<T>() where T : Object => Engine.Active<T>().ToArray();
     }
 
     public class ScriptableObject : Object

@@ -128,13 +128,14 @@ namespace UnityEngine
         internal static void Simulate(float dt)
         {
             foreach (Rigidbody body in Engine.Active<Rigidbody>().ToList()) body.Integrate(dt);
-            var colliders = Engine.Active<Collider>().Where(c => c.enabled).ToList();
+            // Each collider's body and bounds, found once a step.
+            var colliders = Engine.Active<Collider>().Where(c => c.enabled).Select(c => (collider: c, body: c.attachedRigidbody, bounds: c.bounds)).ToList();
             var now = new HashSet<(Collider, Collider)>();
-            foreach (Collider trigger in colliders.Where(c => c.isTrigger))
-                foreach (Collider other in colliders)
+            foreach (var trigger in colliders.Where(c => c.collider.isTrigger))
+                foreach (var other in colliders)
                 {
-                    if (other == trigger || other.attachedRigidbody == null || other.attachedRigidbody == trigger.attachedRigidbody) continue;
-                    if (trigger.bounds.Intersects(other.bounds)) now.Add((trigger, other));
+                    if (other.collider == trigger.collider || other.body == null || other.body == trigger.body) continue;
+                    if (trigger.bounds.Intersects(other.bounds)) now.Add((trigger.collider, other.collider));
                 }
             foreach (var pair in now) Report(pair, s_overlaps.Contains(pair) ? "OnTriggerStay" : "OnTriggerEnter");
             foreach (var pair in s_overlaps.Where(p => !now.Contains(p)).ToList()) Report(pair, "OnTriggerExit");
@@ -146,7 +147,7 @@ namespace UnityEngine
         static void Report((Collider trigger, Collider other) pair, string message)
         {
             if (!pair.trigger || !pair.other || !pair.trigger.gameObject.activeInHierarchy || !pair.other.gameObject.activeInHierarchy) return;
-            if (pair.trigger && pair.trigger.gameObject.activeInHierarchy) pair.trigger.SendMessage(message, pair.other, SendMessageOptions.DontRequireReceiver);
+            pair.trigger.SendMessage(message, pair.other, SendMessageOptions.DontRequireReceiver);
             if (pair.other && pair.other.gameObject.activeInHierarchy) pair.other.SendMessage(message, pair.trigger, SendMessageOptions.DontRequireReceiver);
         }
         internal static void Reset() => s_overlaps.Clear();

@@ -18,9 +18,7 @@ public abstract class World : IDisposable
     {
         Environment.SetEnvironmentVariable("PLAYERPREFS_PATH", PrefsPath);
         Environment.SetEnvironmentVariable("OBB_DIR", ObbDir);
-        Engine.Reset();
-        ForgetStaticHandlers();
-        Scenes.Register();
+        Restart();
     }
 
     // A new program run: handlers that objects of an earlier world added to the game's static events are dropped, and the
