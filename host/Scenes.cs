@@ -172,6 +172,7 @@ public static class Scenes
         Add<Image>("TransitionBackground", t);
         Transform root = UI("TransitionRoot", t).transform;
         foreach (string name in new[] { "LeftButtons", "NextLevelButton", "BlackPurchaseButton" }) UI(name, root, typeof(Image));
+        Set(screen, "m_nextButtonText", Add<Text>("NextButtonText", root.Find("NextLevelButton")));
         Set(screen, "m_timeText", Add<Text>("TimeText", Add<Text>("LevelCompleteText", root).transform));
         Wire(UI("CurrentMedalPanel", root, typeof(CanvasGroup), typeof(MedalPanel)).GetComponent<MedalPanel>());
         ((RectTransform)Add<RewardProgressBar>("RewardProgressBar", root).transform).sizeDelta = new Vector2(800, 40);

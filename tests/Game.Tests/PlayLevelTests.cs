@@ -43,6 +43,9 @@ public class PlayLevelTests : World
         Play();
         Seconds(1.5f);
         Assert.IsType<HUDScreen>(ActiveScreen);
+        SROptions.Current.Language = SROptions.LanguageName.French;
+        SROptions.Current.Language = SROptions.LanguageName.English;
+        Assert.Null(GameObject.Find("LevelCompleteScreen")); // a language switch with a level loaded leaves it hidden
         Assert.Equal("3", Text("CountdownText"));
         Assert.Equal("45", Text("TimerText"));
         Assert.False(Game.CurrentLevel.Running);
