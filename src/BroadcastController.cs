@@ -39,6 +39,8 @@ public class BroadcastController : MonoBehaviour
 
 	void ShowCountdownAndThenStart(Result result)
 	{
+		// Each setup result is waited for once.
+		BroadcastSystem.OnBroadcastSetup -= ShowCountdownAndThenStart;
 		if(result.IsSucceeded) 
 		{
 			// StartBroadcasting is handed to the countdown as its callback rather than called

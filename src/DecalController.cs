@@ -41,7 +41,7 @@ public class DecalController : MonoBehaviour
 	{
 		foreach( EasyDecal decal in m_decalCache )
 		{
-			if( decal.gameObject != null )
+			if( decal != null )
 			{
 				Destroy( decal.gameObject );
 			}

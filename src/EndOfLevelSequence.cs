@@ -24,6 +24,8 @@ public class EndOfLevelSequence
 
 	private bool m_sequenceActive;
 
+	private int m_sequenceCount;
+
 	public EndOfLevelSequence(LevelCameras cameras)
 	{
 		m_camera = cameras.Game.Active;
@@ -65,9 +67,10 @@ public class EndOfLevelSequence
 			SetTimeScale(slowedTimeScale);
 			GameController.Instance.InteractiveElementController.InputLocked = true;
 			m_sequenceActive = true;
-			// Caps the sequence at MAX_SEQUENCE_TIME seconds. The delayed call is not cancelled by
-			// Reset or an earlier transition back, so it may end a later sequence early.
-			Timer.DelayedCall(5f, StartTransitionBackAfterMaxDelay);
+			// Caps the sequence at MAX_SEQUENCE_TIME seconds. A delayed call left from an earlier
+			// sequence sees a newer count and does nothing.
+			int sequenceCount = ++m_sequenceCount;
+			Timer.DelayedCall(5f, () => { if (sequenceCount == m_sequenceCount) StartTransitionBackAfterMaxDelay(); });
 		}
 	}
 

@@ -128,8 +128,8 @@ public class GameData : MonoBehaviour
 				if (area == m_areas[num])
 				{
 					// Indices 9 and 13 end the two sections, so no next area is given across a
-					// section boundary or past the last BLACK area.
-					bool flag = num == 9 || num == 13;
+					// section boundary or past the last area loaded.
+					bool flag = num == 9 || num == 13 || num == m_areas.Count - 1;
 					if (!flag)
 					{
 						result = m_areas[num + 1];

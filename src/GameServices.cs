@@ -201,6 +201,7 @@ public class GameServices_iOS : IGameServices
         else
         {
             Reset();
+            m_pendingAchievementsShow = false;
             if (m_onSignInFailed != null)
             {
                 m_onSignInFailed();

@@ -170,8 +170,8 @@ public class GameServices_GooglePlay : IGameServices
 
 	void _Show( string leaderboard )
 	{
-		// The request is kept until shown. OnScoreSubmited retries it, so a board asked for while
-		// offline opens after a connect once a score-submitted result arrives.
+		// The request is kept until shown. OnScoreSubmited retries it after the first connect's
+		// score submissions, and a later connect shows it at once.
 		m_leaderboardToShow = leaderboard;
 
 		if( GooglePlayConnection.State == GPConnectionState.STATE_CONNECTED )
@@ -213,8 +213,8 @@ public class GameServices_GooglePlay : IGameServices
 	void OnConnected()
 	{
 		// The first connect of the session pushes local scores, loads achievements and loads
-		// player scores. Later connects only honour a pending achievements request. The success
-		// callback fires on every connect.
+		// player scores. Later connects only honour a pending achievements or leaderboard request.
+		// The success callback fires on every connect.
 		if( m_previouslyConnectedThisSession == false )
 		{
 			SubmitScores();
@@ -229,6 +229,10 @@ public class GameServices_GooglePlay : IGameServices
 		{
 			m_pendingAchievementsShow = false;
 			Singleton<GooglePlayManager>.Instance.ShowAchievementsUI();
+		}
+		else if( string.IsNullOrEmpty( m_leaderboardToShow ) == false )
+		{
+			_ShowLeaderboard( m_leaderboardToShow );
 		}
 
 		if( m_onSignInSuceeded != null )
@@ -248,6 +252,17 @@ public class GameServices_GooglePlay : IGameServices
 	void OnConnectionResult( GooglePlayConnectionResult result )
 	{
 		m_previousConnectionResultCode = result.code;
+
+		if( result.code != GP_ConnectionResultCode.SUCCESS )
+		{
+			// A failed connect drops the requests that waited on it.
+			m_pendingAchievementsShow = false;
+			Reset();
+			if( m_onSignInFailed != null )
+			{
+				m_onSignInFailed.Invoke();
+			}
+		}
 	}
 
 	void OnAchievmentsLoaded( GooglePlayResult result )

@@ -94,7 +94,10 @@ public class GoldLevelUnlockAnimation : MonoBehaviour {
         textBlock.DOAnchorPosX (textBlockIn, TOTAL_ANIM_TIME * TET_BOX_ANIM_TIME_PROP).SetDelay(delay);
         // The gold line appears 0.45 s after the delay, at 30% of the 1.5 s slide.
         Timer.DelayedCall (TOTAL_ANIM_TIME * LINE_VISIBLE_ANIM_PROP + delay, delegate {
-            line.gameObject.SetActive(true);
+            // Not if the button was hidden again in the meantime.
+            if (root.gameObject.activeSelf) {
+                line.gameObject.SetActive(true);
+            }
         });
     }
     
@@ -103,6 +106,9 @@ public class GoldLevelUnlockAnimation : MonoBehaviour {
     }
     
     private void Hide (RectTransform root, float rootOut, RectTransform textBlock, float textBlockOut, UILine line) {
+        // A running slide in is stopped so it does not move the hidden button back.
+        root.DOKill ();
+        textBlock.DOKill ();
         root.gameObject.SetActive (false);
         root.anchoredPosition = new Vector2 (rootOut, root.anchoredPosition.y);
         textBlock.anchoredPosition = new Vector2 (textBlockOut, textBlock.anchoredPosition.y);

@@ -54,10 +54,10 @@ public class HardwareBackButton : MonoBehaviour
 
             if (processKeyPress)
             {
-                // IsPressed stays true while the control is held, so Back and Action2 can reach
-                // listeners on every frame. Escape fires only once per press.
-                if (InControl.InputManager.ActiveDevice.GetControl(InControl.InputControlType.Back).IsPressed ||
-                    InControl.InputManager.ActiveDevice.GetControl(InControl.InputControlType.Action2).IsPressed ||
+                // Back, Action2 and Escape each reach the listeners once per press, not on every
+                // frame they are held.
+                if (InControl.InputManager.ActiveDevice.GetControl(InControl.InputControlType.Back).WasPressed ||
+                    InControl.InputManager.ActiveDevice.GetControl(InControl.InputControlType.Action2).WasPressed ||
                     Input.GetKeyDown(KeyCode.Escape))
                 {
                     foreach(Pressed listener in s_listeners)

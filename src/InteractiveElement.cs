@@ -99,7 +99,11 @@ public abstract class InteractiveElement : BaseBehavior
 
     protected virtual void OnDestroy()
     {
-        m_controller.UnRegister(this);
+        // Start registers the element, so one destroyed before its Start has nothing to undo.
+        if (m_controller != null)
+        {
+            m_controller.UnRegister(this);
+        }
     }
 
     protected void CreateClickableChild(Mesh sourceMesh, Vector3 pos, Quaternion rot, Vector3 scale)

@@ -17,14 +17,23 @@ public class LastBallTriggerController : MonoBehaviour {
 	private Dictionary<Ball, LastBallTrigger> m_ballsInTriggers = new Dictionary<Ball, LastBallTrigger>(8);
 
 	protected void Awake() {
-		Level.OnLevelInit += level => {
-			m_level = level;
-		};
-
+		Level.OnLevelInit += HandleOnLevelInit;
 		Level.OnLevelReset += HandleOnLevelReset;
-		Level.OnGameplayStart += (Level level) => {
-			m_levelGameplayStarted = true;
-		};
+		Level.OnGameplayStart += HandleOnGameplayStart;
+	}
+
+	protected void OnDestroy() {
+		Level.OnLevelInit -= HandleOnLevelInit;
+		Level.OnLevelReset -= HandleOnLevelReset;
+		Level.OnGameplayStart -= HandleOnGameplayStart;
+	}
+
+	private void HandleOnLevelInit(Level level) {
+		m_level = level;
+	}
+
+	private void HandleOnGameplayStart(Level level) {
+		m_levelGameplayStarted = true;
 	}
 	
 	protected void Start() {

@@ -19,6 +19,7 @@ public class LevelAudio : MonoBehaviour
 	/// </summary>
 	private Dictionary<string, PrefabResource> m_groups = new Dictionary<string, PrefabResource>();
 	private DarkTonic.MasterAudio.DynamicSoundGroupCreator m_soundGroupCreator;
+	private float m_lastTimeScale = 1.0f;
 
 	protected void Awake()
 	{
@@ -34,9 +35,12 @@ public class LevelAudio : MonoBehaviour
 		Level.OnLevelEnd += HandleOnLevelEnd;
 		Level.OnCountdownStart += HandleLevelCountdownStarted;
 		Level.OnLevelContinueGameplayStart += ResetLevelFx;
-		// This lambda is never unsubscribed in OnDestroy, so the pause event keeps a reference to
-		// this instance after it is destroyed.
-		PauseScreen.OnPauseToggled += (bool on) => RefreshLevelFxPitch();
+		PauseScreen.OnPauseToggled += HandlePauseToggled;
+	}
+
+	private void HandlePauseToggled(bool on)
+	{
+		RefreshLevelFxPitch();
 	}
 
 	private bool CurrentlyPlayingBossAudioClip()
@@ -76,11 +80,12 @@ public class LevelAudio : MonoBehaviour
 
 	protected void Update()
 	{
-		// Pitch only tracks time scale while slowed; at full speed the last pitch set stays.
-		if (Time.timeScale < 1.0f)
+		// Pitch tracks time scale while slowed, and once more on the frame it returns to full speed.
+		if (Time.timeScale < 1.0f || m_lastTimeScale < 1.0f)
 		{
 			RefreshLevelFxPitch();
 		}
+		m_lastTimeScale = Time.timeScale;
 	}
 
 	private void RefreshLevelFxPitch()
@@ -125,8 +130,12 @@ public class LevelAudio : MonoBehaviour
 
 	protected void OnDestroy()
 	{
+		Level.OnLevelInit -= HandleLevelInit;
 		Level.OnLevelReset -= ResetLevelFx;
 		Level.OnLevelEnd -= HandleOnLevelEnd;
+		Level.OnCountdownStart -= HandleLevelCountdownStarted;
+		Level.OnLevelContinueGameplayStart -= ResetLevelFx;
+		PauseScreen.OnPauseToggled -= HandlePauseToggled;
 	}
 
 	private DarkTonic.MasterAudio.DynamicSoundGroupCreator CreateLevelAudio(Dictionary<string, PrefabResource> groups)

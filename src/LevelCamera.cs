@@ -103,9 +103,8 @@ public class LevelCamera : MonoBehaviour
 	{
 		Camera otherCamera = other.m_activeCamera;
 
-		// Passes the other camera's forward direction as a look-at point, not a rotation, so it
-		// goes to the lookAt overload.
-		TweenCameraTo( m_activeCamera, otherCamera.transform.forward, otherCamera.transform.position, otherCamera.fieldOfView, duration, false, tweenCompleteCallback );
+		// Passes the other camera's rotation, so it goes to the rotation overload.
+		TweenCameraTo( m_activeCamera, otherCamera.transform.rotation, otherCamera.transform.position, otherCamera.fieldOfView, duration, false, tweenCompleteCallback );
 	}
 
 	//---------------------------------------------------------------------------------------------
@@ -168,10 +167,11 @@ public class LevelCamera : MonoBehaviour
 		m_tweenSequence = null;
 		if (m_tweenCompleteCallback != null)
 		{
-			m_tweenCompleteCallback();
-			// Cleared after the call, so a callback that starts a new tween also has its new
-			// callback cleared here.
+			// Cleared before the call, so a callback that starts a new tween keeps its new
+			// callback.
+			System.Action tweenCompleteCallback = m_tweenCompleteCallback;
 			m_tweenCompleteCallback = null;
+			tweenCompleteCallback();
 		}
 	}
 

@@ -90,9 +90,17 @@ public class LevelCompleteScreen : GameScreen
     protected void Awake()
     {
         // OnLevelInit sets the level that the time text and the next target are based on.
-        Level.OnLevelInit += (Level level) => m_currentLevel = level;
+        Level.OnLevelInit += HandleLevelInit;
         Level.OnLevelSuccess += HandleLevelSuccess;
         Level.OnLevelReset += HandleLevelReset;
+    }
+
+    protected void OnDestroy()
+    {
+        Level.OnLevelInit -= HandleLevelInit;
+        Level.OnLevelSuccess -= HandleLevelSuccess;
+        Level.OnLevelReset -= HandleLevelReset;
+        LevelData.OnLevelNameRefreshed -= RefreshLocalisations;
     }
 
     /// <summary>
@@ -115,6 +123,11 @@ public class LevelCompleteScreen : GameScreen
     #endregion
 
     #region Private methods
+
+    private void HandleLevelInit(Level level)
+    {
+        m_currentLevel = level;
+    }
 
     private bool HandleBackPressed()
     {
@@ -286,7 +299,11 @@ public class LevelCompleteScreen : GameScreen
                 GotoLevelSelectScreen(m_nextArea);
             }
 
-            MasterAudio.PlaySound("Pressed");
+            // GotoLevel plays the press sound itself.
+            if (m_nextLevel == null)
+            {
+                MasterAudio.PlaySound("Pressed");
+            }
         }
     }
 
@@ -297,14 +314,18 @@ public class LevelCompleteScreen : GameScreen
 
     public void GotoMainMenu()
     {
-        LevelAreaData nextAreaToUnlock = null;
-        // If on last level of gold area pass that area
-        if (m_currentLevel.Data.IsGoldBossLevel()){
-            nextAreaToUnlock = GameController.Instance.GameData.NextArea(m_currentLevel.Data.Area);
-        }
+        // Ignores presses once a transition has started.
+        if (!m_transitioningOut)
+        {
+            LevelAreaData nextAreaToUnlock = null;
+            // If on last level of gold area pass that area
+            if (m_currentLevel.Data.IsGoldBossLevel()){
+                nextAreaToUnlock = GameController.Instance.GameData.NextArea(m_currentLevel.Data.Area);
+            }
 
-        GotoLevelSelectScreen(nextAreaToUnlock);
-        MasterAudio.PlaySound("Pressed");
+            GotoLevelSelectScreen(nextAreaToUnlock);
+            MasterAudio.PlaySound("Pressed");
+        }
     }
 
     private void GotoLevelSelectScreen(LevelAreaData areaToScrollTo = null)

@@ -110,15 +110,20 @@ public class LevelFailedScreen : GameScreen
 
     public void Continue()
     {
-        // With no continues left the store opens instead, where more can be bought.
-        if (GameController.Instance.ContinueController.NumContinues > 0)
+        // Ignores presses once a transition has started.
+        if (!m_transitioningOut)
         {
-            GameController.Instance.UIController.FadeDownUI(GameController.Instance.ContinueLevel, 1);
-            GameController.Instance.ContinueController.UseContinue();
-        }
-        else
-        {
-            ShowStore();
+            // With no continues left the store opens instead, where more can be bought.
+            if (GameController.Instance.ContinueController.NumContinues > 0)
+            {
+                m_transitioningOut = true;
+                GameController.Instance.UIController.FadeDownUI(GameController.Instance.ContinueLevel, 1);
+                GameController.Instance.ContinueController.UseContinue();
+            }
+            else
+            {
+                ShowStore();
+            }
         }
     }
 

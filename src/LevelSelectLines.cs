@@ -98,6 +98,7 @@ public class LevelSelectLines : MonoBehaviour
 
 		// The template gold line is page 1; copies are made only for pages 2 to maxPages, so
 		// maxPages of 1 or less leaves just the template.
+		m_goldLines.Clear();
 		m_goldLines.Add(m_goldLine);
 		float distance = 0.0f;
 		for (int loop = 1; loop < maxPages; ++loop)
@@ -166,7 +167,7 @@ public class LevelSelectLines : MonoBehaviour
 	protected void Update()
 	{
 		// In the editor this re-runs Init every frame so the layout can be previewed; each call
-		// adds the template again to the gold line list.
+		// starts the gold line list again from the template.
 		if (!Application.isPlaying)
 		{
 			this.Init(1, m_canvasScaler.referenceResolution.y);

@@ -246,6 +246,17 @@ public class LevelSelectScreen : GameScreen
 	}
 
 	/// <summary>
+	/// Use to release the idle animation, which is made in Start
+	/// </summary>
+	protected void OnDestroy()
+	{
+		if (m_idleTransition != null)
+		{
+			m_idleTransition.Destroy();
+		}
+	}
+
+	/// <summary>
 	/// Use to set up the appearance of the level select screen for a particular section
 	/// </summary>
 	public override void Show()
@@ -435,7 +446,8 @@ public class LevelSelectScreen : GameScreen
 	/// </summary>
 	private bool HandleBackPressed()
 	{
-		if (this.gameObject.activeInHierarchy)
+		// Not while the level intro transition runs, which shows the level intro when it ends.
+		if (this.gameObject.activeInHierarchy && !m_introTransition.Transitioning)
 		{
 			GameController.Instance.UIController.FadeDownUIAndThenShowScreen(UIController.ScreenType.SectionSelect, INTRO_TRANSITION_DURATION);
 			MasterAudio.PlaySound("Pressed", 1.0f);

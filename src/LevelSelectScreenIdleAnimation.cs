@@ -150,6 +150,14 @@ public class LevelSelectScreenIdleAnimation
 	}
 
 	/// <summary>
+	/// Use to stop reacting to area names once the screen is destroyed
+	/// </summary>
+	public void Destroy()
+	{
+		LevelAreaData.OnAreaNameRefreshed -= this.RefreshAreaTitleText;
+	}
+
+	/// <summary>
 	/// Called when area name is refreshed to update the title if it's appropriate
 	/// </summary>
 	private void RefreshAreaTitleText()

@@ -79,6 +79,7 @@ public class LevelSelectScreenProgress : MonoBehaviour
 		//With the static being set, CompleteState is entered because this object deactivates within MonoBehaviour's Awake no Start
 		if (s_completedOnceThisRun)
 		{
+			m_deviceProgress.SetActive(false);
 			m_state = STATE.COMPLETE;
 			// Called synchronously, so the caller's callback can run before Initialise returns.
 			onComplete();

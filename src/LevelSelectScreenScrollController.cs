@@ -164,6 +164,7 @@ public class LevelSelectScreenScrollController : MonoBehaviour
 
 	private void StartTweenToPage(int pageIndex)
 	{
+		StopAutomaticMovement();
 		float endScrollY = -(pageIndex * m_pageSize);
 		
 		// For example, a full page takes 0.05 + 0.35 = 0.4 s, which matches MAX_SCROLL_TIME.

@@ -109,8 +109,8 @@ public class Magnet : InteractiveElement
             // world radius.
             float radius = m_sphereCollider.radius * m_sphereCollider.transform.lossyScale.x;
             // Zero at the rim and 1 at the centre, e.g. radius 2 with the ball 0.5 away gives
-            // 0.75. Beyond the rim it goes negative, which would reverse the pull.
-            float dmgRat = ((radius - ballToMagDir.magnitude) / radius);
+            // 0.75. Beyond the rim it stays zero, so the pull never reverses.
+            float dmgRat = Mathf.Max(0.0f, (radius - ballToMagDir.magnitude) / radius);
             float pullStr = dmgRat * m_maxForce;
 
             // The deeper the ball is inside, the less lateral velocity it keeps, e.g. 0.05 × 0.75

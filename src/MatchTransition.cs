@@ -53,7 +53,7 @@ public class MatchTransition
         float scaleX = m_transform.localScale.x * (matchTransform.lossyScale.x / m_transform.lossyScale.x);
         float scaleY = m_transform.localScale.y * (matchTransform.lossyScale.y / m_transform.lossyScale.y);
 
-        Vector3 scale = new Vector3(scaleX, scaleY);       
+        Vector3 scale = new Vector3(scaleX, scaleY, m_transform.localScale.z);       
         // Offset is taken in canvas space, then converted to world space and into the parent's
         // local space so it can be added to anchoredPosition.
         Vector2 delta = matchTransform.CanvasSpacePosition(m_canvasScaler) - m_transform.CanvasSpacePosition(m_canvasScaler);

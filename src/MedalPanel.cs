@@ -29,9 +29,12 @@ public class MedalPanel : MonoBehaviour
 		// The "no medal" marker only shows for levels that have been completed.
 		SetMedalObjectActive(m_noMedal, complete && medal == LevelData.Medal.NoMedal);
 
-		// Turns the alpha back up after a Fade.
+		// Stops a running Fade and turns the alpha back up after it.
 		foreach (var medalImage in m_medalImages)
+		{
+			medalImage.DOKill();
 			medalImage.SetAlpha(1.0f);
+		}
 	}
 
 	public void Fade(float duration)

@@ -15,8 +15,11 @@ public class MessageTutorial : Tutorial
 
 	public override void Initialise()
     {
-        // Adds a Timer each time it runs, and Tutorials.Reset calls it on every reset.
-        m_timer = gameObject.AddComponent<Timer>();
+        // Adds the Timer once; Tutorials.Reset calls this on every reset.
+        if (m_timer == null)
+        {
+            m_timer = gameObject.AddComponent<Timer>();
+        }
         m_timer.Reset(m_minMessageShowTime, false, false, null);
     }
 

@@ -90,14 +90,21 @@ public class Popups : MonoBehaviour
 	
 	public void Hide()
 	{
+		// A popup already sliding out is not hidden again.
+		Type hidingType = m_currentType;
+		if (hidingType == Type.NumTypes)
+		{
+			return;
+		}
+		m_currentType = Type.NumTypes;
+
 		float outX = m_inX + m_scaler.GetComponent<RectTransform>().sizeDelta.x;
 		m_popupsTransform.DOAnchorPosX(outX, m_transitionDuration).SetUpdate(true).OnComplete(
 			() => {
 				// The popup is only deactivated after it has slid out, so it stays visible during
 				// the slide.
-				m_popups[m_currentType].Hide();
+				m_popups[hidingType].Hide();
 				gameObject.SetActive(false);
-				m_currentType = Type.NumTypes;
 			});
 			
 		// onClosing is called at once, not after the slide, and it throws if it is null.

@@ -141,9 +141,8 @@ public class RewardProgressBar : MonoBehaviour, ISerializationCallbackReceiver
 		for (int i = 0; i < (int)LevelData.Medal.NumMedals; ++i)
 		{
 			float limit = i < (int)LevelData.Medal.Gold ? limits[i + 1] : timeLimit;
-			// If a band has zero length the division is by zero, and Clamp01 of NaN or infinity
-			// decides the width.
-			float lerp = Mathf.Clamp01((currentTime - limits[i]) / (limit - limits[i]));
+			// A band of zero length is drawn empty rather than divided by zero.
+			float lerp = limit != limits[i] ? Mathf.Clamp01((currentTime - limits[i]) / (limit - limits[i])) : 0f;
 			float normalisedTime = (limit - limits[i]) / timeLimit;
 
 			float fullWidth = normalisedTime * rectTransform.sizeDelta.x;

@@ -80,8 +80,8 @@ public class RotationComponent : InteractiveElement
 		// Torque is always applied, so with nothing pressed the part rests against the opposite
 		// hinge limit.
 		float num = (!this.m_rotatingTowardsTarget) ? (-this.m_rotationForce) : this.m_rotationForce;
-		// Torque always acts about Z, whatever m_rotationAxis sets the hinge axis to.
-		Vector3 torque = ElementAxis.CalculateForceVector(num, ElementAxis.Axis.ZAxis);
+		// Torque acts about the hinge axis that m_rotationAxis sets.
+		Vector3 torque = ElementAxis.CalculateForceVector(num, this.m_rotationAxis);
 		this.m_rigidBody.AddTorque(torque, ForceMode.Acceleration);
 	}
 

@@ -24,9 +24,9 @@ public class RotationComponentGrab : MonoBehaviour
 
 	protected void FixedUpdate()
 	{
-		// Constant negative Z torque holds the part against one hinge limit until something else
-		// moves it.
-		Vector3 torque = ElementAxis.CalculateForceVector(-this.m_rotationForce, ElementAxis.Axis.ZAxis);
+		// Constant negative torque about the rotation axis holds the part against one hinge limit
+		// until something else moves it.
+		Vector3 torque = ElementAxis.CalculateForceVector(-this.m_rotationForce, this.m_rotationAxis);
 		this.m_rigidBody.AddTorque(torque, ForceMode.Acceleration);
 	}
 }

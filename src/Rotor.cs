@@ -82,7 +82,7 @@ public class Rotor : MonoBehaviour
 		num = eulerAngles.y;
 		// Signed shortest difference of yaw, wrapped to -180..180 and then made absolute, so a
 		// turn crossing 0/360 still counts.
-		float num2 = Mathf.Abs(((num - this.m_lastPlayRotation + 180f) % 360f - 180f));
+		float num2 = Mathf.Abs(((num - this.m_lastPlayRotation + 540f) % 360f - 180f));
 		if (num2 >= this.m_angularDiffToPlay)
 		{
 			this.m_lastPlayRotation = base.transform.localRotation.eulerAngles.y;

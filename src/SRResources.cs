@@ -277,7 +277,7 @@ public sealed partial class SRResources {
     /// <summary>
     /// Recursive counterpart of UnloadAll, covering the whole tree.
     /// </summary>
-    private void UnloadAllRecursive () 
+    public static void UnloadAllRecursive () 
     {
         TypeSafeUtil.UnloadAll(GetContentsRecursive());
     }

@@ -57,6 +57,11 @@ public class SettingsPopup : Popup
 	}
 	#endregion
 
+	private void HandlePowerModeChanged(bool inLowPowerMode)
+	{
+		m_systemPowerCheckMark.SetActive(inLowPowerMode);
+	}
+
 	private void RefreshUIFromSettings()
 	{
 		SetAudioSliderValue(MUSIC_PARAMETER_NAME, m_musicSlider);
@@ -67,11 +72,9 @@ public class SettingsPopup : Popup
 		m_dataCollectionToggle.isOn = GameController.Instance.PrivacyController.AdDataUseAllowed;
 
 		m_systemPowerCheckMark.SetActive(GameController.Instance.DeviceQuality.SystemIsInLowPowerMode);
-		// A new handler is added on every refresh, which means on every Show, and none is ever
-		// removed.
-		IOSPowerModeUtility.Instance.OnPowerModeChanged += (inLowPowerMode) => {
-			m_systemPowerCheckMark.SetActive(inLowPowerMode);
-		};
+		// Refreshed on every Show, so the handler is taken off before it is added again.
+		IOSPowerModeUtility.Instance.OnPowerModeChanged -= HandlePowerModeChanged;
+		IOSPowerModeUtility.Instance.OnPowerModeChanged += HandlePowerModeChanged;
 
 		// Toggle appropriate controls
 		m_dataCollectionToggle.gameObject.SetActive(GameController.Instance.PrivacyController.PrivacyCheckType() == PrivacyController.CheckType.Ads);

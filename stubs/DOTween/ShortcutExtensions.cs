@@ -14,6 +14,8 @@ namespace DG.Tweening
             return Make(target, duration, () => { Quaternion from = get(), to = end(); return e => set(Quaternion.Slerp(from, to, e)); });
         }
 
+        public static int DOKill(this Component target) { return TweenRunner.Kill(target); }
+
         public static Tweener DOFade(this Graphic target, float endValue, float duration)
         {
             return Make(target, duration, () =>

@@ -167,6 +167,8 @@ namespace DG.Tweening
 
         internal override bool TargetDead() { return Dead(m_target); }
 
+        internal bool HasTarget(object target) { return ReferenceEquals(m_target, target); }
+
         internal override void Apply(float eased)
         {
             if (m_apply == null) m_apply = m_setup();
@@ -240,6 +242,15 @@ namespace DG.Tweening
         }
 
         internal static void Remove(Tween t) { s_active.Remove(t); }
+
+        // Kills the running top-level tweens of a target and says how many.
+        internal static int Kill(object target)
+        {
+            int killed = 0;
+            foreach (Tween t in s_active)
+                if (!t.m_killed && t is Tweener tweener && tweener.HasTarget(target)) { t.Kill(); killed++; }
+            return killed;
+        }
 
         private void Update()
         {

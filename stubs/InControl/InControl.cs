@@ -15,6 +15,7 @@ namespace InControl
 		public float Value => m_value;
 		public bool IsPressed => m_value != 0f;
 		public bool HasChanged => m_value != m_lastFrameValue;
+		public bool WasPressed => m_value != 0f && m_lastFrameValue == 0f;
 
 		// Host hook: press (1), release (0) or move (an axis value) the control.
 		public void SetValue(float value) => m_value = value;

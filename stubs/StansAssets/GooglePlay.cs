@@ -8,7 +8,7 @@ using UnityEngine;
 
 public enum GPConnectionState { STATE_CONNECTING, STATE_CONNECTED, STATE_DISCONNECTED }
 
-public enum GP_ConnectionResultCode { UNKNOWN, SUCCESS }
+public enum GP_ConnectionResultCode { UNKNOWN, SUCCESS, CANCELED }
 
 public enum GPBoardTimeSpan { ALL_TIME }
 
@@ -45,13 +45,16 @@ public class GPAchievement
 
 public class GooglePlayConnection : Singleton<GooglePlayConnection>
 {
-	sealed class S { public GPConnectionState state = GPConnectionState.STATE_DISCONNECTED; public Action connected, disconnected; public Action<GooglePlayConnectionResult> result; }
+	sealed class S { public GPConnectionState state = GPConnectionState.STATE_DISCONNECTED; public bool cancelNext; public Action connected, disconnected; public Action<GooglePlayConnectionResult> result; }
 	static S St => SA_Runner.State<S>();
 
 	public static GPConnectionState State => St.state;
 	public static event Action ActionPlayerConnected { add { St.connected += value; } remove { St.connected -= value; } }
 	public static event Action ActionPlayerDisconnected { add { St.disconnected += value; } remove { St.disconnected -= value; } }
 	public static event Action<GooglePlayConnectionResult> ActionConnectionResultReceived { add { St.result += value; } remove { St.result -= value; } }
+
+	// For tests: the player cancels the next connection attempt.
+	public static void TestCancelNextConnect() => St.cancelNext = true;
 
 	public void Connect()
 	{
@@ -60,6 +63,13 @@ public class GooglePlayConnection : Singleton<GooglePlayConnection>
 		SA_Runner.Later(() =>
 		{
 			if (St.state != GPConnectionState.STATE_CONNECTING) return;
+			if (St.cancelNext)
+			{
+				St.cancelNext = false;
+				St.state = GPConnectionState.STATE_DISCONNECTED;
+				St.result?.Invoke(new GooglePlayConnectionResult { code = GP_ConnectionResultCode.CANCELED });
+				return;
+			}
 			St.state = GPConnectionState.STATE_CONNECTED;
 			Debug.Log("Google Play: player connected");
 			St.result?.Invoke(new GooglePlayConnectionResult { code = GP_ConnectionResultCode.SUCCESS });

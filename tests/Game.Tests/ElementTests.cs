@@ -291,6 +291,10 @@ public class ElementTests : World
         // 90 x (3 - 2) / 3 = 30 towards the centre.
         Near(-30 * 0.1f, Dv(ball, 0.1f).x);
         Assert.Equal("Magnet", MasterAudio.LastSoundPlayed);
+        // A ball whose centre is just beyond the radius, its collider still in the trigger, is neither pulled nor pushed.
+        Ball outside = NewBall(new Vector3(3.2f, 0, 0), Vector3.zero);
+        Frames(1);
+        Assert.Equal(0f, Dv(outside, 0.1f).x, 2);
 
         Part(() => Make<MagnetBlocker>(b => Trigger<SphereCollider>(b, 5)));
         Frames(3);
@@ -413,15 +417,17 @@ public class ElementTests : World
     }
 
     [Fact]
-    public void FlipperAndRotationComponentsTurnAboutZWhileHeldAndBackOnRelease()
+    public void FlipperAndRotationComponentsTurnAboutTheirAxisWhileHeldAndBackOnRelease()
     {
         Flipper flipper = Part(() => NewBody<Flipper>());
         RotationComponent hold = Part(() => NewBody<RotationComponent>());
         RotationComponent toggle = Part(() => NewBody<RotationComponent>(r => Set(r, "m_type", InteractiveElement.InteractionType.Press)));
         RotationComponentGrab grab = Part(() => NewBody<RotationComponentGrab>());
+        RotationComponent yaw = Part(() => NewBody<RotationComponent>(r => Set(r, "m_rotationAxis", ElementAxis.Axis.YAxis)));
         Func<Component, float> spin = c => c.GetComponent<Rigidbody>().angularVelocity.z;
         Frames(10);
         Assert.All(new Component[] { flipper, hold, toggle, grab }, c => Assert.True(spin(c) < 0));
+        Assert.True(spin(yaw) == 0 && yaw.GetComponent<Rigidbody>().angularVelocity.y < 0);
 
         Controller.Pressed(Colour.Red);
         Assert.Equal("ElementRotate", MasterAudio.LastSoundPlayed);

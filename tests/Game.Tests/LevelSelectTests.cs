@@ -61,6 +61,10 @@ public class LevelSelectTests : LevelsWorld
         Assert.All(scenes, s => Assert.Equal(s, SRScenes.All[SceneReference.SceneIndexFromName(s)].name));
         Assert.Equal("A_01", scenes[0]);
         Assert.Equal(new[] { 10, 4 }, Data.Areas.GroupBy(a => Data.SectionFromLevel(a.Levels[0])).Select(g => g.Count()));
+        Assert.Same(Data.Areas[1], Data.NextArea(Data.Areas[0]));
+        Assert.Null(Data.NextArea(Data.Areas[9]));
+        Data.Areas.RemoveRange(12, 2); // with fewer areas loaded the last has no next one either
+        Assert.Null(Data.NextArea(Data.Areas[11]));
         NoExceptions();
     }
 
@@ -176,6 +180,14 @@ public class LevelSelectTests : LevelsWorld
         Drag(-3, -4, -400, -401);
         Seconds(1.5f);
         Assert.Equal(-1920f, RootY, 1);
+
+        // A scroll asked for while another runs replaces it.
+        var scroller = Find<LevelSelectScreenScrollController>();
+        scroller.ScrollToArea(5);
+        Frames(1);
+        scroller.ScrollToArea(0);
+        Seconds(2f);
+        Assert.Equal(0f, RootY, 1);
         NoExceptions();
     }
 

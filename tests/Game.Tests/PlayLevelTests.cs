@@ -75,6 +75,7 @@ public class PlayLevelTests : World
         Assert.Equal("3", Text("ContinueText"));
 
         Tap("Continue");
+        Tap("Continue"); // a second tap during the fade uses no more
         Assert.Equal(2, PlayerPrefs.GetInt("NUM_CONTINUES"));
         Seconds(1.5f);
         Assert.IsType<HUDScreen>(ActiveScreen);
@@ -150,6 +151,16 @@ public class PlayLevelTests : World
         Seconds(1f);
         Assert.IsType<PauseScreen>(ActiveScreen);
 
+        Tap("ResumeLevel");
+        Seconds(1.5f);
+        // A controller's Back held for a second and a half pauses once.
+        InControl.InputControl back = InControl.InputManager.ActiveDevice.GetControl(InControl.InputControlType.Back);
+        back.SetValue(1f);
+        Seconds(1.5f);
+        back.SetValue(0f);
+        Seconds(1f);
+        Assert.IsType<PauseScreen>(ActiveScreen);
+
         Tap("GotoMainMenu");
         Seconds(1.5f);
         Assert.IsType<LevelSelectScreen>(ActiveScreen);
@@ -176,9 +187,11 @@ public class PlayLevelTests : World
         Play();
         Seconds(TO_PLAY + TO_WIN);
         Tap("NextLevel");
-        Seconds(2f);
+        Commands.Back(); // back once the next level is on its way does not open level select
+        for (int i = 0; i < 120; i++) { Frames(1); Assert.False(ActiveScreen is LevelSelectScreen); }
         LevelData next = Game.GameData.Areas[0].Levels[1];
         Assert.IsType<LevelIntroScreen>(ActiveScreen);
+        Assert.Empty(DeadHandlers());
         Assert.Same(next, Game.CurrentLevelData);
         Assert.Same(next, Game.CurrentLevel.Data);
         Assert.Equal(next.SceneData.Scene.Name, SceneManager.GetActiveScene().name);
@@ -238,12 +251,32 @@ public class PlayLevelTests : World
 
         Seconds(5f);
         Assert.Equal(1f, Time.timeScale);
+        Assert.True(mixer.GetFloat("LevelFxPitch", out pitch) && pitch == 1f);
         Assert.Equal(0, Game.CurrentLevel.BallsToGo());
         Assert.True(mixer.GetFloat("LevelFxVolume", out float volume) && volume == -80f);
         Tap("RestartLevel");
         Seconds(1.5f);
         Assert.True(mixer.GetFloat("LevelFxVolume", out volume) && volume == 0f);
         Assert.False(Game.InteractiveElementController.InputLocked);
+        NoExceptions();
+    }
+
+    // The game camera tweens to another camera's pose, and a completion callback can start the next tween with its own.
+    [Fact]
+    public void GameCameraTweensToMatchTheIntroCameraAndChainsCallbacks()
+    {
+        Play();
+        Seconds(1.5f);
+        LevelCameras cameras = Find<LevelCameras>();
+        Transform intro = cameras.Intro.Active.transform;
+        intro.position = new Vector3(1, 2, 3);
+        intro.rotation = Quaternion.Euler(20, 45, 0);
+        bool done = false;
+        cameras.Game.TweenToMatch(cameras.Intro, 0.5f, () => cameras.Game.TweenToResetPosition(0.5f, () => done = true));
+        Seconds(0.5f);
+        Assert.True((intro.forward - cameras.Game.Active.transform.forward).magnitude < 0.01f);
+        Seconds(0.6f);
+        Assert.True(done);
         NoExceptions();
     }
 

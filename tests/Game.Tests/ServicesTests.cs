@@ -45,6 +45,26 @@ public class ServicesTests : World
     }
 
     [Fact]
+    public void ACancelledSignInIsReportedAndDropsTheAchievementsRequest()
+    {
+        var log = new System.Collections.Generic.List<string>();
+        Debug.OnLog += log.Add;
+        GooglePlayConnection.TestCancelNextConnect();
+        LoadSystems();
+        Assert.False(Game.GameServices.SignedIn);
+        Assert.Contains("Game services sign in failed", log);
+
+        GooglePlayConnection.TestCancelNextConnect();
+        Game.GameServices.ShowAchievements();
+        Frames(2);
+        Game.GameServices.SignIn();
+        Frames(2);
+        Assert.True(Game.GameServices.SignedIn);
+        Assert.Null(GooglePlayManager.LastShownUI);
+        NoExceptions();
+    }
+
+    [Fact]
     public void PrivacyIsAskedOnTheFirstLevelSelectAndNotAgain()
     {
         LoadSystems();

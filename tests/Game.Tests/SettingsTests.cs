@@ -52,6 +52,12 @@ public class SettingsTests : World
         Assert.True(mixer.GetFloat("MusicVolume", out float volume) && volume == -20f);
         Assert.True(Part<Toggle>("LowPowerToggle").isOn);
         Assert.Equal("Good", QualityName);
+
+        // Back twice while the popup slides out closes it once.
+        Commands.Back();
+        Commands.Back();
+        Seconds(1f);
+        Assert.False(Game.UIController.PopupsShowing);
         NoExceptions();
     }
 

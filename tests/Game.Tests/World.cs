@@ -72,5 +72,13 @@ public abstract class World : IDisposable
         Frames(10);
     }
 
+    // The objects that the game's static events still hold although they were destroyed.
+    protected static IEnumerable<object> DeadHandlers() =>
+        typeof(GameController).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters)
+            .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+            .Where(f => typeof(Delegate).IsAssignableFrom(f.FieldType))
+            .SelectMany(f => ((Delegate)f.GetValue(null))?.GetInvocationList() ?? new Delegate[0])
+            .Select(h => h.Target).Where(t => t is UnityEngine.Object o && o == null);
+
     protected static void NoExceptions() => Assert.True(Engine.Exceptions.Count == 0, string.Join("\n", Engine.Exceptions.Select(e => e.ToString())));
 }
