@@ -1,4 +1,4 @@
-// Stand-in for Stan's Assets Android Native Google Play services (connection, leaderboards, achievements): plain stand-in; connects locally and keeps what is submitted.
+// Stand-in for Stan's Assets Android Native Google Play services (connection, leaderboards, achievements): plain stand-in; connects locally (a test may make the player cancel the next attempt) and keeps what is submitted.
 using System;
 using System.Collections.Generic;
 using SA.Common;
