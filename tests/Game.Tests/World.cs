@@ -25,15 +25,13 @@ public abstract class World : IDisposable
     // statics a run starts with are set again: the back button on and unheard, the level select's once-a-run flag clear.
     static void ForgetStaticHandlers()
     {
-        foreach (Type type in typeof(GameController).Assembly.GetTypes())
-            foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-            {
-                if (!typeof(Delegate).IsAssignableFrom(f.FieldType) || type.ContainsGenericParameters) continue;
-                var d = (Delegate)f.GetValue(null);
-                if (d == null) continue;
-                Delegate[] kept = d.GetInvocationList().Where(h => h.Target == null || h.Target.GetType().Name.StartsWith("<>c")).ToArray();
-                f.SetValue(null, Delegate.Combine(kept));
-            }
+        foreach (FieldInfo f in StaticEventFields())
+        {
+            var d = (Delegate)f.GetValue(null);
+            if (d == null) continue;
+            Delegate[] kept = d.GetInvocationList().Where(h => h.Target == null || h.Target.GetType().Name.StartsWith("<>c")).ToArray();
+            f.SetValue(null, Delegate.Combine(kept));
+        }
         // SROptions.Current outlives worlds too: its events start empty.
         foreach (FieldInfo f in typeof(SROptions).GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
             if (typeof(Delegate).IsAssignableFrom(f.FieldType)) f.SetValue(SROptions.Current, null);
@@ -72,12 +70,15 @@ public abstract class World : IDisposable
         Frames(10);
     }
 
-    // The objects that the game's static events still hold although they were destroyed.
-    protected static IEnumerable<object> DeadHandlers() =>
+    // The game's static delegate fields: its static events and callbacks.
+    static IEnumerable<FieldInfo> StaticEventFields() =>
         typeof(GameController).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters)
             .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-            .Where(f => typeof(Delegate).IsAssignableFrom(f.FieldType))
-            .SelectMany(f => ((Delegate)f.GetValue(null))?.GetInvocationList() ?? new Delegate[0])
+            .Where(f => typeof(Delegate).IsAssignableFrom(f.FieldType));
+
+    // The objects that the game's static events still hold although they were destroyed.
+    protected static IEnumerable<object> DeadHandlers() =>
+        StaticEventFields().SelectMany(f => ((Delegate)f.GetValue(null))?.GetInvocationList() ?? new Delegate[0])
             .Select(h => h.Target).Where(t => t is UnityEngine.Object o && o == null);
 
     protected static void NoExceptions() => Assert.True(Engine.Exceptions.Count == 0, string.Join("\n", Engine.Exceptions.Select(e => e.ToString())));
