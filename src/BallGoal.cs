@@ -47,12 +47,12 @@ public class BallGoal : MonoBehaviour
 
 	protected void OnTriggerEnter(Collider collider)
 	{
-		Ball component = collider.GetComponent<Ball>();
-		if (component != null)
+		Ball ball = collider.GetComponent<Ball>();
+		if (ball != null)
 		{
 			// Every ball entering the trigger is released, even once the goal is full; only the
 			// count, sound and light stop at capacity.
-			GameController.Instance.BallController.Release(component);
+			GameController.Instance.BallController.Release(ball);
 			if (m_ballsThatHaveReachedTheGoal < m_capacity)
 			{
 				m_ballsThatHaveReachedTheGoal++;

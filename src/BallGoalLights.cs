@@ -31,9 +31,8 @@ public class BallGoalLights : MonoBehaviour
 		{
 			// Fractional part of the elapsed seconds, so the lights blink once per second: on for
 			// the first half, off for the second. At 1.7 s, 0.7 is off.
-			float num = m_animationTimer.Elapsed - Mathf.Floor(m_animationTimer.Elapsed);
-			bool flag = num <= 0.5f;
-			if (flag)
+			float blinkTime = m_animationTimer.Elapsed - Mathf.Floor(m_animationTimer.Elapsed);
+			if (blinkTime <= 0.5f)
 			{
 				m_lightMeshes.ForEach(TurnOn);
 			}

@@ -26,13 +26,13 @@ public class BallGoalSuckVolume : MonoBehaviour
 
 	protected void OnTriggerStay(Collider collider)
 	{
-		Ball component = collider.GetComponent<Ball>();
-		if (component != null)
+		Ball ball = collider.GetComponent<Ball>();
+		if (ball != null)
 		{
-			Vector3 normalized = (m_suckTarget - component.transform.position).normalized;
+			Vector3 toTarget = (m_suckTarget - ball.transform.position).normalized;
 			// A damping of 0 keeps all lateral velocity and 1 removes it.
-			component.DampVelocityLateralTo(normalized, 1f - m_lateralVelocityDamping);
-			component.AddForce(normalized * m_suckForce);
+			ball.DampVelocityLateralTo(toTarget, 1f - m_lateralVelocityDamping);
+			ball.AddForce(toTarget * m_suckForce);
 		}
 	}
 }

@@ -64,11 +64,11 @@ public class ChargeableLights : MonoBehaviour, IChargeable
 	{
 		// Lights shown is the charge times the count, rounded down, so with 4 lights a 0.74 charge
 		// lights 3 and only a full charge lights all 4.
-		int num = Mathf.FloorToInt(charge * m_lightMeshes.Count);
+		int numLightsOn = Mathf.FloorToInt(charge * m_lightMeshes.Count);
 
 		for (int i = 0; i < m_lightMeshes.Count; i++)
 		{
-			m_lightMeshes[i].sharedMaterial = ((i < num) ? m_onMaterial : m_offMaterial);
+			m_lightMeshes[i].sharedMaterial = ((i < numLightsOn) ? m_onMaterial : m_offMaterial);
 		}
 	}
 }

@@ -70,14 +70,14 @@ public class ChargeableRedBlueLights : MonoBehaviour, IChargeable
 
 	private void RefreshLights(float charge)
 	{
-		// Element type 0 gets the blue material and any other type red, read again each frame so a
+		// Blue elements get the blue material and any other type red, read again each frame so a
 		// change of type recolours the lights straight away.
-		Material material = (m_interactiveElement.ElementType != 0) ? m_onRedMaterial : m_onBlueMaterial;
-		int num = Mathf.FloorToInt(charge * m_lightMeshes.Count);
+		Material material = (m_interactiveElement.ElementType != InteractiveElement.InteractiveElementType.Blue) ? m_onRedMaterial : m_onBlueMaterial;
+		int numLightsOn = Mathf.FloorToInt(charge * m_lightMeshes.Count);
 
 		for (int i = 0; i < m_lightMeshes.Count; i++)
 		{
-			m_lightMeshes[i].sharedMaterial = ((i < num) ? material : m_offMaterial);
+			m_lightMeshes[i].sharedMaterial = ((i < numLightsOn) ? material : m_offMaterial);
 		}
 	}
 }

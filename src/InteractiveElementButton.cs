@@ -10,7 +10,7 @@ public class InteractiveElementButton : MonoBehaviour
 
     public void OnDown() {
         // Presses are ignored while the button is inactive or disabled.
-        if (this.isActiveAndEnabled == true) { 
+        if (isActiveAndEnabled == true) { 
             GameController.Instance.InteractiveElementController.Pressed(m_elementType);
             if (OnDownNotify != null) {
                 OnDownNotify();
@@ -19,16 +19,16 @@ public class InteractiveElementButton : MonoBehaviour
     }
 
     public void OnUp() {
-        if (this.isActiveAndEnabled == true) { 
+        if (isActiveAndEnabled == true) { 
             GameController.Instance.InteractiveElementController.Released(m_elementType);
         }
     }
 
     protected void Update()
     {
-        // The element type with enum value 0 maps to the right arrow and every other type to the
-        // left arrow. Keys go through the same OnDown and OnUp as touch.
-        KeyCode key = (m_elementType == 0) ? KeyCode.RightArrow : KeyCode.LeftArrow;
+        // Blue maps to the right arrow and every other type to the left arrow. Keys go through the
+        // same OnDown and OnUp as touch.
+        KeyCode key = (m_elementType == InteractiveElement.InteractiveElementType.Blue) ? KeyCode.RightArrow : KeyCode.LeftArrow;
         if (Input.GetKeyDown(key))
         {
             OnDown();

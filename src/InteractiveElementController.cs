@@ -14,7 +14,7 @@ public class InteractiveElementController : MonoBehaviour
     /// One flag per element type, indexed by the enum value; a type whose value is 2 or more would
     /// overflow this array.
     /// </summary>
-    private bool[] m_pressed = new bool[2];
+    private bool[] m_pressed = new bool[(int)InteractiveElement.InteractiveElementType.NumTypes];
 
     private List<InteractiveElement> m_elements = new List<InteractiveElement>();
 
