@@ -58,8 +58,7 @@ public class EndOfLevelSequence
 				{
 					m_cameraLookAtTweener = null;
 				});
-				// Narrows to ZOOMED_FOV.
-				m_cameraFovTweener = m_camera.DOFieldOfView(10f, duration).SetEase(Ease.OutQuad).SetUpdate(true).OnComplete(delegate
+				m_cameraFovTweener = m_camera.DOFieldOfView(ZOOMED_FOV, duration).SetEase(Ease.OutQuad).SetUpdate(true).OnComplete(delegate
 				{
 					m_cameraFovTweener = null;
 				});
@@ -70,7 +69,7 @@ public class EndOfLevelSequence
 			// Caps the sequence at MAX_SEQUENCE_TIME seconds. A delayed call left from an earlier
 			// sequence sees a newer count and does nothing.
 			int sequenceCount = ++m_sequenceCount;
-			Timer.DelayedCall(5f, () => { if (sequenceCount == m_sequenceCount) StartTransitionBackAfterMaxDelay(); });
+			Timer.DelayedCall(MAX_SEQUENCE_TIME, () => { if (sequenceCount == m_sequenceCount) StartTransitionBackAfterMaxDelay(); });
 		}
 	}
 
@@ -92,7 +91,7 @@ public class EndOfLevelSequence
 
 	private void StartTransitionBackAfterMaxDelay()
 	{
-		StartTransitionBack(2.5f);
+		StartTransitionBack(Level.END_OF_LEVEL_SEQUENCE_TRANSITION_BACK_TIME);
 	}
 
 	private void SetTimeScale(float scale)

@@ -59,9 +59,9 @@ public class LevelAudio : MonoBehaviour
 
 	private void HandleLevelInit(Level level)
 	{
-		// Index 4 is the area's boss level; on any other level a boss track still playing is
-		// replaced by the area track.
-		if (level.Data.LevelInAreaIndex != 4 && CurrentlyPlayingBossAudioClip())
+		// On any level but the area's boss level, a boss track still playing is replaced by the
+		// area track.
+		if (level.Data.LevelInAreaIndex != LevelAreaData.BOSS_LEVEL_INDEX && CurrentlyPlayingBossAudioClip())
 		{
 			// playlist didn't stop after victory to allow us to crossfade to the next area track as we exit
 			DarkTonic.MasterAudio.MasterAudio.OnlyPlaylistController.TriggerPlaylistClip("SecondTwo");
@@ -72,7 +72,7 @@ public class LevelAudio : MonoBehaviour
 	{
 		// Starts the boss track at countdown only if it is not already playing, so replaying the
 		// boss level does not restart it.
-		if (level.Data.LevelInAreaIndex == 4 && !CurrentlyPlayingBossAudioClip())
+		if (level.Data.LevelInAreaIndex == LevelAreaData.BOSS_LEVEL_INDEX && !CurrentlyPlayingBossAudioClip())
 		{
 			DarkTonic.MasterAudio.MasterAudio.OnlyPlaylistController.TriggerPlaylistClip("Boss");
 		}

@@ -72,12 +72,12 @@ public class PortalActiveMeshes
 		}
 		if (this.m_state == PortalActiveMeshes.STATE.TURNING_ON)
 		{
-			if (this.MoveIn(time / 0.2f))
+			if (this.MoveIn(time / CHANGE_TIME))
 			{
 				this.m_state = PortalActiveMeshes.STATE.ON;
 			}
 		}
-		else if (this.m_state == PortalActiveMeshes.STATE.TURNING_OFF && this.MoveOut(time / 0.2f))
+		else if (this.m_state == PortalActiveMeshes.STATE.TURNING_OFF && this.MoveOut(time / CHANGE_TIME))
 		{
 			this.m_state = PortalActiveMeshes.STATE.OFF;
 		}
@@ -107,8 +107,8 @@ public class PortalActiveMeshes
 	private void RefreshDistance()
 	{
 		// At m_amountIn 0 each mesh sits 0.15 below its rest height, and at 1 it is back at rest.
-		this.SetDistance(this.m_in, this.m_inDefaultDistance + (1f - this.m_amountIn) * -0.15f);
-		this.SetDistance(this.m_out, this.m_outDefaultDistance + (1f - this.m_amountIn) * -0.15f);
+		this.SetDistance(this.m_in, this.m_inDefaultDistance + (1f - this.m_amountIn) * OUT_DISTANCE);
+		this.SetDistance(this.m_out, this.m_outDefaultDistance + (1f - this.m_amountIn) * OUT_DISTANCE);
 	}
 
 	private void SetDistance(GameObject obj, float distance)

@@ -3,9 +3,6 @@ using UnityEngine;
 
 public class Rotor : MonoBehaviour
 {
-	/// <summary>
-	/// The value 1 here is also written literally in Update.
-	/// </summary>
 	private const int ROTATION_COUNT_ON_WHICH_TO_PLAY = 1;
 
 	[SerializeField]
@@ -88,7 +85,7 @@ public class Rotor : MonoBehaviour
 			this.m_lastPlayRotation = base.transform.localRotation.eulerAngles.y;
 			// The sound plays on every second 120 degree step, so about once in 240 degrees of
 			// turn.
-			if (this.m_rotationCountSinceLastPlay >= 1)
+			if (this.m_rotationCountSinceLastPlay >= ROTATION_COUNT_ON_WHICH_TO_PLAY)
 			{
 				this.PlaySwoopSound(this.AngularVelocityProp, this.m_pitchMin, this.m_pitchMax, this.m_volumeMin, this.m_volumeMax);
 				this.m_rotationCountSinceLastPlay = 0;
