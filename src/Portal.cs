@@ -25,47 +25,47 @@ public class Portal : InteractiveElement
 		base.Awake();
 		// Static event, so the handler is removed in OnDestroy to avoid calls on a destroyed
 		// portal after a level reset.
-		Level.OnLevelReset += this.HandleOnLevelReset;
-		this.m_entry.OnBallEntered += this.HandleBallEntered;
-		this.m_activeMeshes = new PortalActiveMeshes(this.m_entryMesh, this.m_exitMesh);
+		Level.OnLevelReset += HandleOnLevelReset;
+		m_entry.OnBallEntered += HandleBallEntered;
+		m_activeMeshes = new PortalActiveMeshes(m_entryMesh, m_exitMesh);
 	}
 
 	protected override void OnDestroy()
 	{
 		base.OnDestroy();
-		Level.OnLevelReset -= this.HandleOnLevelReset;
+		Level.OnLevelReset -= HandleOnLevelReset;
 	}
 
 	private void HandleOnLevelReset(Level level)
 	{
-		if (this.m_charger != null)
+		if (m_charger != null)
 		{
-			this.m_charger.Reset();
+			m_charger.Reset();
 		}
 	}
 
 	protected void Update()
 	{
 		// With no charger the portal runs on the button alone; with one it also needs charge left.
-		if (this.m_userPressed && (this.m_charger == null || (this.m_charger != null && !this.m_charger.IsEmpty)))
+		if (m_userPressed && (m_charger == null || (m_charger != null && !m_charger.IsEmpty)))
 		{
-			this.m_on = true;
+			m_on = true;
 		}
 		else
 		{
-			this.m_on = false;
+			m_on = false;
 		}
-		if (this.m_userPressed && this.m_charger != null)
+		if (m_userPressed && m_charger != null)
 		{
 			// Charge is drawn every frame the button is held, even on the frame it runs out.
-			this.m_charger.UseCharge();
+			m_charger.UseCharge();
 		}
-		this.m_activeMeshes.Update(Time.deltaTime, this.m_on);
+		m_activeMeshes.Update(Time.deltaTime, m_on);
 		// Clears Activated once the portal goes dark, such as when charge runs out while the
 		// button is still held.
-		if (this.Activated && !this.m_on)
+		if (Activated && !m_on)
 		{
-			this.Activated = false;
+			Activated = false;
 		}
 	}
 
@@ -82,49 +82,49 @@ public class Portal : InteractiveElement
 	/// </summary>
 	private void HandleBallEntered(Ball ball, PortalEntry entry)
 	{
-		if (this.m_on)
+		if (m_on)
 		{
-			this.m_exit.EmitBall(ball, entry);
-			DarkTonic.MasterAudio.MasterAudio.PlaySound("Portal", 1f, null, 0f, null, null, false, false);
+			m_exit.EmitBall(ball, entry);
+			DarkTonic.MasterAudio.MasterAudio.PlaySound("Portal");
 		}
 	}
 
 	protected override void OnElementTypeChanged()
 	{
-		PortalEntry portalEntry = this.m_entry;
-		PortalExit portalExit = this.m_exit;
+		PortalEntry portalEntry = m_entry;
+		PortalExit portalExit = m_exit;
 		// In edit mode the serialized references may not be set yet, so the child components are
 		// looked up directly.
 		if (Application.isEditor && !Application.isPlaying)
 		{
-			portalEntry = base.gameObject.GetComponentInChildren<PortalEntry>();
-			portalExit = base.gameObject.GetComponentInChildren<PortalExit>();
+			portalEntry = gameObject.GetComponentInChildren<PortalEntry>();
+			portalExit = gameObject.GetComponentInChildren<PortalExit>();
 		}
 		if (portalEntry != null)
 		{
-			InteractiveElementMaterialCache.ApplyMaterial(portalEntry.gameObject, this.ElementType, false, this.m_activated && this.m_useActivatedMaterial);
+			InteractiveElementMaterialCache.ApplyMaterial(portalEntry.gameObject, ElementType, false, m_activated && m_useActivatedMaterial);
 		}
 		if (portalExit != null)
 		{
-			InteractiveElementMaterialCache.ApplyMaterial(portalExit.gameObject, this.ElementType, false, this.m_activated && this.m_useActivatedMaterial);
+			InteractiveElementMaterialCache.ApplyMaterial(portalExit.gameObject, ElementType, false, m_activated && m_useActivatedMaterial);
 		}
 	}
 
 	public override void OnControllingButtonPressed()
 	{
 		base.OnControllingButtonPressed();
-		this.m_userPressed = true;
+		m_userPressed = true;
 	}
 
 	public override void OnControllingButtonReleased()
 	{
 		base.OnControllingButtonReleased();
-		this.m_userPressed = false;
+		m_userPressed = false;
 	}
 
 	public override void CreateClickableChild()
 	{
-		this.CreateClickable(this.m_entry.GetComponent<MeshFilter>().sharedMesh, this.m_entry.gameObject, Vector3.zero, Quaternion.identity, Vector3.one);
-		this.CreateClickable(this.m_exit.GetComponent<MeshFilter>().sharedMesh, this.m_exit.gameObject, Vector3.zero, Quaternion.identity, Vector3.one);
+		CreateClickable(m_entry.GetComponent<MeshFilter>().sharedMesh, m_entry.gameObject, Vector3.zero, Quaternion.identity, Vector3.one);
+		CreateClickable(m_exit.GetComponent<MeshFilter>().sharedMesh, m_exit.gameObject, Vector3.zero, Quaternion.identity, Vector3.one);
 	}
 }

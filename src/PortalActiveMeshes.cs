@@ -35,21 +35,21 @@ public class PortalActiveMeshes
 
 	private float m_outDefaultScale;
 
-	private PortalActiveMeshes.STATE m_state = PortalActiveMeshes.STATE.OFF;
+	private STATE m_state = STATE.OFF;
 
 	private float m_amountIn;
 
 	public PortalActiveMeshes(GameObject inMesh, GameObject outMesh)
 	{
-		this.m_in = inMesh;
-		this.m_out = outMesh;
+		m_in = inMesh;
+		m_out = outMesh;
 		// Rest positions and scales are read once here, so later changes to these transforms in
 		// the editor are not picked up.
-		this.m_inDefaultDistance = inMesh.transform.localPosition.y;
-		this.m_outDefaultDistance = outMesh.transform.localPosition.y;
-		this.m_inDefaultScale = inMesh.transform.localScale.x;
-		this.m_outDefaultScale = outMesh.transform.localScale.x;
-		this.Refresh();
+		m_inDefaultDistance = inMesh.transform.localPosition.y;
+		m_outDefaultDistance = outMesh.transform.localPosition.y;
+		m_inDefaultScale = inMesh.transform.localScale.x;
+		m_outDefaultScale = outMesh.transform.localScale.x;
+		Refresh();
 	}
 
 	public void Update(float time, bool on)
@@ -58,57 +58,57 @@ public class PortalActiveMeshes
 		{
 			// Reversing mid-transition keeps m_amountIn, so the animation turns back from where it
 			// is instead of jumping.
-			if (this.m_state == PortalActiveMeshes.STATE.OFF || this.m_state == PortalActiveMeshes.STATE.TURNING_OFF)
+			if (m_state == STATE.OFF || m_state == STATE.TURNING_OFF)
 			{
-				this.m_state = PortalActiveMeshes.STATE.TURNING_ON;
+				m_state = STATE.TURNING_ON;
 			}
 		}
 		if (!on)
 		{
-			if (this.m_state == PortalActiveMeshes.STATE.ON || this.m_state == PortalActiveMeshes.STATE.TURNING_ON)
+			if (m_state == STATE.ON || m_state == STATE.TURNING_ON)
 			{
-				this.m_state = PortalActiveMeshes.STATE.TURNING_OFF;
+				m_state = STATE.TURNING_OFF;
 			}
 		}
-		if (this.m_state == PortalActiveMeshes.STATE.TURNING_ON)
+		if (m_state == STATE.TURNING_ON)
 		{
-			if (this.MoveIn(time / CHANGE_TIME))
+			if (MoveIn(time / CHANGE_TIME))
 			{
-				this.m_state = PortalActiveMeshes.STATE.ON;
+				m_state = STATE.ON;
 			}
 		}
-		else if (this.m_state == PortalActiveMeshes.STATE.TURNING_OFF && this.MoveOut(time / CHANGE_TIME))
+		else if (m_state == STATE.TURNING_OFF && MoveOut(time / CHANGE_TIME))
 		{
-			this.m_state = PortalActiveMeshes.STATE.OFF;
+			m_state = STATE.OFF;
 		}
 	}
 
 	private bool MoveIn(float amount)
 	{
 		// Clamped to 1, so an overshoot on a long frame still ends exactly at ON.
-		this.m_amountIn = Mathf.Min(1f, this.m_amountIn + amount);
-		this.Refresh();
-		return Mathf.Approximately(this.m_amountIn, 1f);
+		m_amountIn = Mathf.Min(1f, m_amountIn + amount);
+		Refresh();
+		return Mathf.Approximately(m_amountIn, 1f);
 	}
 
 	private bool MoveOut(float amount)
 	{
-		this.m_amountIn = Mathf.Max(0f, this.m_amountIn - amount);
-		this.Refresh();
-		return Mathf.Approximately(this.m_amountIn, 0f);
+		m_amountIn = Mathf.Max(0f, m_amountIn - amount);
+		Refresh();
+		return Mathf.Approximately(m_amountIn, 0f);
 	}
 
 	private void Refresh()
 	{
-		this.RefreshDistance();
-		this.RefreshScale();
+		RefreshDistance();
+		RefreshScale();
 	}
 
 	private void RefreshDistance()
 	{
 		// At m_amountIn 0 each mesh sits 0.15 below its rest height, and at 1 it is back at rest.
-		this.SetDistance(this.m_in, this.m_inDefaultDistance + (1f - this.m_amountIn) * OUT_DISTANCE);
-		this.SetDistance(this.m_out, this.m_outDefaultDistance + (1f - this.m_amountIn) * OUT_DISTANCE);
+		SetDistance(m_in, m_inDefaultDistance + (1f - m_amountIn) * OUT_DISTANCE);
+		SetDistance(m_out, m_outDefaultDistance + (1f - m_amountIn) * OUT_DISTANCE);
 	}
 
 	private void SetDistance(GameObject obj, float distance)
@@ -123,8 +123,8 @@ public class PortalActiveMeshes
 	{
 		// Uniform scale from the x rest scale alone; at 0 the meshes are invisible, and
 		// non-uniform rest scales are not kept.
-		this.SetScale(this.m_in, this.m_amountIn * this.m_inDefaultScale);
-		this.SetScale(this.m_out, this.m_amountIn * this.m_outDefaultScale);
+		SetScale(m_in, m_amountIn * m_inDefaultScale);
+		SetScale(m_out, m_amountIn * m_outDefaultScale);
 	}
 
 	private void SetScale(GameObject obj, float scale)

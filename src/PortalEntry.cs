@@ -7,11 +7,11 @@ public class PortalEntry : MonoBehaviour
 
 	protected void OnTriggerEnter(Collider collider)
 	{
-		Ball component = collider.GetComponent<Ball>();
-		if (component != null)
+		Ball ball = collider.GetComponent<Ball>();
+		if (ball != null)
 		{
 			// Throws if nothing has subscribed; Portal subscribes in Awake.
-			this.OnBallEntered(component, this);
+			OnBallEntered(ball, this);
 		}
 	}
 }

@@ -5,14 +5,12 @@ public class PortalExit : MonoBehaviour
 	public void EmitBall(Ball ball, PortalEntry entry)
 	{
 		// The ball keeps its offset relative to the entry, mapped into the exit's local space.
-		Vector3 position = entry.transform.InverseTransformPoint(ball.transform.position);
-		Vector3 position2 = base.transform.TransformPoint(position);
-		ball.transform.position = position2;
-		Rigidbody component = ball.GetComponent<Rigidbody>();
-		Vector3 v = entry.transform.InverseTransformVector(component.velocity);
+		Vector3 localPosition = entry.transform.InverseTransformPoint(ball.transform.position);
+		ball.transform.position = transform.TransformPoint(localPosition);
+		Rigidbody rigidBody = ball.GetComponent<Rigidbody>();
+		Vector3 localVelocity = entry.transform.InverseTransformVector(rigidBody.velocity);
 		// Local y is flipped so a ball moving into the entry comes out moving away from the exit.
-		v = new Vector3(v.x, -v.y, v.z);
-		Vector3 velocity = base.transform.TransformVector(v);
-		component.velocity = velocity;
+		localVelocity = new Vector3(localVelocity.x, -localVelocity.y, localVelocity.z);
+		rigidBody.velocity = transform.TransformVector(localVelocity);
 	}
 }
