@@ -7,7 +7,7 @@ using UnityEngine;
 public class RotationComponent : InteractiveElement
 {
 	[SerializeField]
-	private InteractiveElement.InteractionType m_type = InteractiveElement.InteractionType.Hold;
+	private InteractionType m_type = InteractionType.Hold;
 
 	[SerializeField]
 	private float m_rotationForce = 100f;
@@ -33,8 +33,8 @@ public class RotationComponent : InteractiveElement
 	protected override void Awake()
 	{
 		base.Awake();
-		this.m_rigidBody = base.GetComponent<Rigidbody>();
-		this.m_resetRotation = base.gameObject.transform.localRotation;
+		m_rigidBody = GetComponent<Rigidbody>();
+		m_resetRotation = gameObject.transform.localRotation;
 	}
 
 	public override TypeSafe.PrefabResource[] AudioResources()
@@ -50,53 +50,53 @@ public class RotationComponent : InteractiveElement
 	{
 		base.OnControllingButtonPressed();
 		// Hold rotates only while pressed; otherwise each press toggles the direction.
-		this.m_rotatingTowardsTarget = (this.m_type == InteractiveElement.InteractionType.Hold || !this.m_rotatingTowardsTarget);
-		this.PlayMoveSound();
+		m_rotatingTowardsTarget = (m_type == InteractionType.Hold || !m_rotatingTowardsTarget);
+		PlayMoveSound();
 	}
 
 	public override void OnControllingButtonReleased()
 	{
 		base.OnControllingButtonReleased();
-		if (this.m_type == InteractiveElement.InteractionType.Hold)
+		if (m_type == InteractionType.Hold)
 		{
-			this.m_rotatingTowardsTarget = false;
-			this.PlayMoveSound();
+			m_rotatingTowardsTarget = false;
+			PlayMoveSound();
 		}
 	}
 
 	public override void OnForceReset()
 	{
 		// Only the rotation is restored; the rigidbody's angular velocity is left as it is.
-		base.gameObject.transform.localRotation = this.m_resetRotation;
+		gameObject.transform.localRotation = m_resetRotation;
 	}
 
 	private void PlayMoveSound()
 	{
-		DarkTonic.MasterAudio.MasterAudio.PlaySound((!this.m_rotatingTowardsTarget) ? "ElementRotateBack" : "ElementRotate", 1f, new float?(1f + this.m_audioPitchModification), 0f, null, null, false, false);
+		DarkTonic.MasterAudio.MasterAudio.PlaySound((!m_rotatingTowardsTarget) ? "ElementRotateBack" : "ElementRotate", 1f, 1f + m_audioPitchModification);
 	}
 
 	protected void FixedUpdate()
 	{
 		// Torque is always applied, so with nothing pressed the part rests against the opposite
 		// hinge limit.
-		float num = (!this.m_rotatingTowardsTarget) ? (-this.m_rotationForce) : this.m_rotationForce;
+		float force = (!m_rotatingTowardsTarget) ? (-m_rotationForce) : m_rotationForce;
 		// Torque acts about the hinge axis that m_rotationAxis sets.
-		Vector3 torque = ElementAxis.CalculateForceVector(num, this.m_rotationAxis);
-		this.m_rigidBody.AddTorque(torque, ForceMode.Acceleration);
+		Vector3 torque = ElementAxis.CalculateForceVector(force, m_rotationAxis);
+		m_rigidBody.AddTorque(torque, ForceMode.Acceleration);
 	}
 
 	protected override void OnValidate()
 	{
 		base.OnValidate();
-		HingeJoint component = base.GetComponent<HingeJoint>();
-		component.anchor = Vector3.zero;
-		component.axis = ElementAxis.CalculateAxisVector(this.m_rotationAxis);
+		HingeJoint joint = GetComponent<HingeJoint>();
+		joint.anchor = Vector3.zero;
+		joint.axis = ElementAxis.CalculateAxisVector(m_rotationAxis);
 		// Runs in the editor on inspector changes, so the joint always follows the serialized
 		// limits and axis.
-		component.useLimits = true;
-		JointLimits limits = component.limits;
-		limits.min = this.m_RotationLimitMin;
-		limits.max = this.m_RotationLimitMax;
-		component.limits = limits;
+		joint.useLimits = true;
+		JointLimits limits = joint.limits;
+		limits.min = m_RotationLimitMin;
+		limits.max = m_RotationLimitMax;
+		joint.limits = limits;
 	}
 }

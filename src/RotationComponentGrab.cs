@@ -19,14 +19,14 @@ public class RotationComponentGrab : MonoBehaviour
 
 	protected void Awake()
 	{
-		this.m_rigidBody = base.GetComponent<Rigidbody>();
+		m_rigidBody = GetComponent<Rigidbody>();
 	}
 
 	protected void FixedUpdate()
 	{
 		// Constant negative torque about the rotation axis holds the part against one hinge limit
 		// until something else moves it.
-		Vector3 torque = ElementAxis.CalculateForceVector(-this.m_rotationForce, this.m_rotationAxis);
-		this.m_rigidBody.AddTorque(torque, ForceMode.Acceleration);
+		Vector3 torque = ElementAxis.CalculateForceVector(-m_rotationForce, m_rotationAxis);
+		m_rigidBody.AddTorque(torque, ForceMode.Acceleration);
 	}
 }

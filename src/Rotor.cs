@@ -35,11 +35,11 @@ public class Rotor : MonoBehaviour
 	{
 		get
 		{
-			return this.m_spinning;
+			return m_spinning;
 		}
 		set
 		{
-			this.m_spinning = value;
+			m_spinning = value;
 		}
 	}
 
@@ -49,50 +49,47 @@ public class Rotor : MonoBehaviour
 		{
 			// Fraction of the top speed, 0 to 1, since the rigidbody is capped at
 			// m_maxAngularVelocity in Awake; a zero cap divides by zero.
-			return this.m_rigidBody.angularVelocity.magnitude / this.m_maxAngularVelocity;
+			return m_rigidBody.angularVelocity.magnitude / m_maxAngularVelocity;
 		}
 	}
 
 	protected void Awake()
 	{
-		this.m_rigidBody = base.GetComponent<Rigidbody>();
-		this.m_meshRenderer = base.GetComponent<MeshRenderer>();
-		this.m_rigidBody.maxAngularVelocity = this.m_maxAngularVelocity;
+		m_rigidBody = GetComponent<Rigidbody>();
+		m_meshRenderer = GetComponent<MeshRenderer>();
+		m_rigidBody.maxAngularVelocity = m_maxAngularVelocity;
 		// A random start angle so several rotors do not swoop at once.
-		this.m_lastPlayRotation = UnityEngine.Random.Range(0f, 180f);
+		m_lastPlayRotation = UnityEngine.Random.Range(0f, 180f);
 	}
 
 	protected void FixedUpdate()
 	{
-		if (this.m_spinning)
+		if (m_spinning)
 		{
-			Vector3 torque = base.gameObject.transform.up * this.m_rotationForce;
-			this.m_rigidBody.AddTorque(torque, ForceMode.Acceleration);
+			Vector3 torque = gameObject.transform.up * m_rotationForce;
+			m_rigidBody.AddTorque(torque, ForceMode.Acceleration);
 		}
 	}
 
 	protected void Update()
 	{
-		float num = 0f;
-		Quaternion localRotation = base.transform.localRotation;
-		Vector3 eulerAngles = localRotation.eulerAngles;
-		num = eulerAngles.y;
+		float yaw = transform.localRotation.eulerAngles.y;
 		// Signed shortest difference of yaw, wrapped to -180..180 and then made absolute, so a
 		// turn crossing 0/360 still counts.
-		float num2 = Mathf.Abs(((num - this.m_lastPlayRotation + 540f) % 360f - 180f));
-		if (num2 >= this.m_angularDiffToPlay)
+		float angleSinceLastPlay = Mathf.Abs(((yaw - m_lastPlayRotation + 540f) % 360f - 180f));
+		if (angleSinceLastPlay >= m_angularDiffToPlay)
 		{
-			this.m_lastPlayRotation = base.transform.localRotation.eulerAngles.y;
+			m_lastPlayRotation = transform.localRotation.eulerAngles.y;
 			// The sound plays on every second 120 degree step, so about once in 240 degrees of
 			// turn.
-			if (this.m_rotationCountSinceLastPlay >= ROTATION_COUNT_ON_WHICH_TO_PLAY)
+			if (m_rotationCountSinceLastPlay >= ROTATION_COUNT_ON_WHICH_TO_PLAY)
 			{
-				this.PlaySwoopSound(this.AngularVelocityProp, this.m_pitchMin, this.m_pitchMax, this.m_volumeMin, this.m_volumeMax);
-				this.m_rotationCountSinceLastPlay = 0;
+				PlaySwoopSound(AngularVelocityProp, m_pitchMin, m_pitchMax, m_volumeMin, m_volumeMax);
+				m_rotationCountSinceLastPlay = 0;
 			}
 			else
 			{
-				this.m_rotationCountSinceLastPlay++;
+				m_rotationCountSinceLastPlay++;
 			}
 		}
 	}
@@ -100,8 +97,8 @@ public class Rotor : MonoBehaviour
 	private void PlaySwoopSound(float velocityProp, float minPitch, float maxPitch, float minVolume, float maxVolume)
 	{
 		// Linear blend from the fraction of top speed: at 0.5 the pitch is 0.9 and the volume 0.5.
-		float num = minPitch + velocityProp * (maxPitch - minPitch);
-		float num2 = minVolume + velocityProp * (maxVolume - minVolume);
-		DarkTonic.MasterAudio.MasterAudio.PlaySound("FanSwoop", num2, new float?(num), 0f, null, null, false, false);
+		float pitch = minPitch + velocityProp * (maxPitch - minPitch);
+		float volume = minVolume + velocityProp * (maxVolume - minVolume);
+		DarkTonic.MasterAudio.MasterAudio.PlaySound("FanSwoop", volume, pitch);
 	}
 }

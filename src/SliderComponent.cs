@@ -7,7 +7,7 @@ using UnityEngine;
 public class SliderComponent : InteractiveElement
 {
 	[SerializeField]
-	private InteractiveElement.InteractionType m_type = InteractiveElement.InteractionType.Hold;
+	private InteractionType m_type = InteractionType.Hold;
 
 	[SerializeField]
 	private float m_slideForce = 100f;
@@ -30,8 +30,8 @@ public class SliderComponent : InteractiveElement
 	protected override void Awake()
 	{
 		base.Awake();
-		this.m_rigidBody = base.GetComponent<Rigidbody>();
-		this.m_resetPosition = base.gameObject.transform.localPosition;
+		m_rigidBody = GetComponent<Rigidbody>();
+		m_resetPosition = gameObject.transform.localPosition;
 	}
 
 	public override TypeSafe.PrefabResource[] AudioResources()
@@ -47,56 +47,56 @@ public class SliderComponent : InteractiveElement
 	{
 		base.OnControllingButtonPressed();
 		// Hold slides only while pressed; otherwise each press toggles the direction.
-		this.m_movingTowardsTarget = (this.m_type == InteractiveElement.InteractionType.Hold || !this.m_movingTowardsTarget);
-		this.PlayMoveSound();
+		m_movingTowardsTarget = (m_type == InteractionType.Hold || !m_movingTowardsTarget);
+		PlayMoveSound();
 	}
 
 	public override void OnControllingButtonReleased()
 	{
 		base.OnControllingButtonReleased();
-		if (this.m_type == InteractiveElement.InteractionType.Hold)
+		if (m_type == InteractionType.Hold)
 		{
-			this.m_movingTowardsTarget = false;
-			this.PlayMoveSound();
+			m_movingTowardsTarget = false;
+			PlayMoveSound();
 		}
 	}
 
 	public override void OnForceReset()
 	{
 		// Only the position is restored; the rigidbody's velocity is left as it is.
-		base.gameObject.transform.localPosition = this.m_resetPosition;
+		gameObject.transform.localPosition = m_resetPosition;
 	}
 
 	private void PlayMoveSound()
 	{
-		DarkTonic.MasterAudio.MasterAudio.PlaySound((!this.m_movingTowardsTarget) ? "ElementSlideBack" : "ElementSlide", 1f, new float?(1f + this.m_audioPitchModification), 0f, null, null, false, false);
+		DarkTonic.MasterAudio.MasterAudio.PlaySound((!m_movingTowardsTarget) ? "ElementSlideBack" : "ElementSlide", 1f, 1f + m_audioPitchModification);
 	}
 
 	protected void FixedUpdate()
 	{
 		// Force is always applied, so an idle slider rests at the far end of the joint limit.
-		float num = (!this.m_movingTowardsTarget) ? (-this.m_slideForce) : this.m_slideForce;
-		Vector3 force = ElementAxis.CalculateForceVector(num, this.m_moveAxis);
-		this.m_rigidBody.AddForce(force, ForceMode.Acceleration);
+		float signedForce = (!m_movingTowardsTarget) ? (-m_slideForce) : m_slideForce;
+		Vector3 force = ElementAxis.CalculateForceVector(signedForce, m_moveAxis);
+		m_rigidBody.AddForce(force, ForceMode.Acceleration);
 	}
 
 	protected override void OnValidate()
 	{
 		base.OnValidate();
-		ConfigurableJoint component = base.GetComponent<ConfigurableJoint>();
-		component.anchor = Vector3.zero;
+		ConfigurableJoint joint = GetComponent<ConfigurableJoint>();
+		joint.anchor = Vector3.zero;
 		// The joint axis is the chosen axis, so the joint's x motion runs along it.
-		component.axis = ElementAxis.CalculateAxisVector(this.m_moveAxis);
+		joint.axis = ElementAxis.CalculateAxisVector(m_moveAxis);
 		// Only motion along the joint axis is allowed, within m_limit; every other degree of
 		// freedom is locked.
-		component.xMotion = ConfigurableJointMotion.Limited;
-		component.yMotion = ConfigurableJointMotion.Locked;
-		component.zMotion = ConfigurableJointMotion.Locked;
-		component.angularXMotion = ConfigurableJointMotion.Locked;
-		component.angularYMotion = ConfigurableJointMotion.Locked;
-		component.angularZMotion = ConfigurableJointMotion.Locked;
-		SoftJointLimit linearLimit = component.linearLimit;
-		linearLimit.limit = this.m_limit;
-		component.linearLimit = linearLimit;
+		joint.xMotion = ConfigurableJointMotion.Limited;
+		joint.yMotion = ConfigurableJointMotion.Locked;
+		joint.zMotion = ConfigurableJointMotion.Locked;
+		joint.angularXMotion = ConfigurableJointMotion.Locked;
+		joint.angularYMotion = ConfigurableJointMotion.Locked;
+		joint.angularZMotion = ConfigurableJointMotion.Locked;
+		SoftJointLimit linearLimit = joint.linearLimit;
+		linearLimit.limit = m_limit;
+		joint.linearLimit = linearLimit;
 	}
 }

@@ -21,7 +21,7 @@ public class SlidingElement : InteractiveElement
 	protected override void Awake()
 	{
 		base.Awake();
-		this.m_rigidBody = base.GetComponent<Rigidbody>();
+		m_rigidBody = GetComponent<Rigidbody>();
 	}
 
 	public override TypeSafe.PrefabResource[] AudioResources()
@@ -34,28 +34,28 @@ public class SlidingElement : InteractiveElement
 
 	protected override void OnElementTypeChanged()
 	{
-		InteractiveElementMaterialCache.ApplyMaterial(base.gameObject, this.ElementType, true, this.m_activated && this.m_useActivatedMaterial);
+		InteractiveElementMaterialCache.ApplyMaterial(gameObject, ElementType, true, m_activated && m_useActivatedMaterial);
 	}
 
 	public override void OnControllingButtonPressed()
 	{
 		base.OnControllingButtonPressed();
-		this.m_applyForceInMoveDirection = true;
-		DarkTonic.MasterAudio.MasterAudio.PlaySound("ElementSlide", 1f, new float?(1f + this.m_audioPitchModification), 0f, null, null, false, false);
+		m_applyForceInMoveDirection = true;
+		DarkTonic.MasterAudio.MasterAudio.PlaySound("ElementSlide", 1f, 1f + m_audioPitchModification);
 	}
 
 	public override void OnControllingButtonReleased()
 	{
 		base.OnControllingButtonReleased();
-		this.m_applyForceInMoveDirection = false;
-		DarkTonic.MasterAudio.MasterAudio.PlaySound("ElementSlideBack", 1f, new float?(1f + this.m_audioPitchModification), 0f, null, null, false, false);
+		m_applyForceInMoveDirection = false;
+		DarkTonic.MasterAudio.MasterAudio.PlaySound("ElementSlideBack", 1f, 1f + m_audioPitchModification);
 	}
 
 	protected void FixedUpdate()
 	{
 		// The return force is half the push, so the element returns more slowly than it moves out.
-		float num = (!this.m_applyForceInMoveDirection) ? (-this.m_moveForce / 2f) : this.m_moveForce;
+		float force = (!m_applyForceInMoveDirection) ? (-m_moveForce / 2f) : m_moveForce;
 		// m_moveDirection is not normalized, so its length scales the force.
-		this.m_rigidBody.AddForce(num * this.m_moveDirection, ForceMode.Acceleration);
+		m_rigidBody.AddForce(force * m_moveDirection, ForceMode.Acceleration);
 	}
 }

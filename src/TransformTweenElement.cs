@@ -23,10 +23,10 @@ public class TransformTweenElement : InteractiveElement
 	protected override void Awake()
 	{
 		base.Awake();
-		this.m_rigidBody = base.GetComponent<Rigidbody>();
+		m_rigidBody = GetComponent<Rigidbody>();
 		// The sequence is built once at Awake, so inspector edits to target or duration during
 		// play have no effect.
-		this.m_tweenSequence = this.CreateSequence(this.m_rigidBody, this.m_targetPosition, this.m_targetRotation, this.m_duration);
+		m_tweenSequence = CreateSequence(m_rigidBody, m_targetPosition, m_targetRotation, m_duration);
 	}
 
 	public override TypeSafe.PrefabResource[] AudioResources()
@@ -39,7 +39,7 @@ public class TransformTweenElement : InteractiveElement
 
 	protected override void OnElementTypeChanged()
 	{
-		InteractiveElementMaterialCache.ApplyMaterial(base.gameObject, this.ElementType, true, this.m_activated && this.m_useActivatedMaterial);
+		InteractiveElementMaterialCache.ApplyMaterial(gameObject, ElementType, true, m_activated && m_useActivatedMaterial);
 	}
 
 	public override void OnControllingButtonPressed()
@@ -47,32 +47,32 @@ public class TransformTweenElement : InteractiveElement
 		base.OnControllingButtonPressed();
 		// A playing tween is reversed in place instead of restarted, so it turns back smoothly
 		// from where it is.
-		if (this.m_tweenSequence.IsPlaying())
+		if (m_tweenSequence.IsPlaying())
 		{
-			if (this.m_tweenSequence.isBackwards)
+			if (m_tweenSequence.isBackwards)
 			{
-				this.m_tweenSequence.Flip();
+				m_tweenSequence.Flip();
 			}
 		}
 		else
 		{
-			this.m_tweenSequence.Restart(true);
+			m_tweenSequence.Restart(true);
 		}
 	}
 
 	public override void OnControllingButtonReleased()
 	{
 		base.OnControllingButtonReleased();
-		if (this.m_tweenSequence.IsPlaying())
+		if (m_tweenSequence.IsPlaying())
 		{
-			if (!this.m_tweenSequence.isBackwards)
+			if (!m_tweenSequence.isBackwards)
 			{
-				this.m_tweenSequence.Flip();
+				m_tweenSequence.Flip();
 			}
 		}
 		else
 		{
-			this.m_tweenSequence.PlayBackwards();
+			m_tweenSequence.PlayBackwards();
 		}
 	}
 
@@ -83,7 +83,7 @@ public class TransformTweenElement : InteractiveElement
 		// Targets are world-space rigidbody moves, so they do not follow a moving parent.
 		result.Insert(0f, rigidBody.DOMove(posTarget, duration, false)).SetEase(Ease.InOutQuad);
 		result.Insert(0f, rigidBody.DORotate(rotTarget, duration, RotateMode.Fast)).SetEase(Ease.InOutQuad);
-		result.Pause<Sequence>();
+		result.Pause();
 		return result;
 	}
 }

@@ -12,17 +12,17 @@ public class TriggerVolume : MonoBehaviour
 
 	protected void OnTriggerEnter(Collider collider)
 	{
-		if (this.OnVolumeEntered != null)
+		if (OnVolumeEntered != null)
 		{
-			this.OnVolumeEntered(collider);
+			OnVolumeEntered(collider);
 		}
 	}
 
 	protected void OnTriggerStay(Collider collider)
 	{
-		if (this.OnVolumeStay != null)
+		if (OnVolumeStay != null)
 		{
-			this.OnVolumeStay(collider);
+			OnVolumeStay(collider);
 		}
 	}
 }
