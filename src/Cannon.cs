@@ -32,7 +32,7 @@ public class Cannon : InteractiveElement
     protected override void Awake()
     {
         base.Awake();
-        m_powerMeter = this.GetComponent<PowerMeter>();
+        m_powerMeter = GetComponent<PowerMeter>();
         m_loadedBallDetector.OnVolumeStay += HandleDetectorStay;
     }
 

@@ -15,7 +15,7 @@ public class Flipper : InteractiveElement
     protected override void Awake()
     {
         base.Awake();
-        this.m_rigidBody = this.GetComponent<Rigidbody>();
+        m_rigidBody = GetComponent<Rigidbody>();
     }
 
     public override TypeSafe.PrefabResource[] AudioResources()

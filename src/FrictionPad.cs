@@ -16,7 +16,7 @@ public class FrictionPad : InteractiveElement
     protected override void Awake()
     {
         base.Awake();
-        this.m_collider = this.GetComponent<Collider>();
+        m_collider = GetComponent<Collider>();
     }
 
     public override TypeSafe.PrefabResource[] AudioResources()

@@ -85,7 +85,7 @@ public abstract class InteractiveElement : BaseBehavior
         // Captured before any runtime change so that ResetElementType restores the colour set in
         // the inspector.
         m_resetElementType = m_elementType;
-        m_renderersToColour = this.GetComponent<CustomInteractiveElementColourChange>();
+        m_renderersToColour = GetComponent<CustomInteractiveElementColourChange>();
     }
 
     protected void Start()
@@ -108,7 +108,7 @@ public abstract class InteractiveElement : BaseBehavior
 
     protected void CreateClickableChild(Mesh sourceMesh, Vector3 pos, Quaternion rot, Vector3 scale)
     {
-        CreateClickable(sourceMesh, this.gameObject, pos, rot, scale);
+        CreateClickable(sourceMesh, gameObject, pos, rot, scale);
     }
 
     // Creates a collider volume based off the supplied mesh, which will be used to detect input events related to the object.
@@ -169,13 +169,13 @@ public abstract class InteractiveElement : BaseBehavior
         if (Application.isEditor)
         {
             // In edit mode Awake may not have run, so the cached component cannot be relied on.
-            colourChange = this.gameObject.GetComponent<CustomInteractiveElementColourChange>();
+            colourChange = gameObject.GetComponent<CustomInteractiveElementColourChange>();
         }
 
         if (colourChange == null)
         {
             // With no colour-change component, the whole object is recoloured.
-            InteractiveElementMaterialCache.ApplyMaterial(this.gameObject, ElementType, false, m_useActivatedMaterial && m_activated);
+            InteractiveElementMaterialCache.ApplyMaterial(gameObject, ElementType, false, m_useActivatedMaterial && m_activated);
         }
         else
         {
@@ -211,13 +211,13 @@ public abstract class InteractiveElement : BaseBehavior
     {
         // Static objects take their mesh from the MeshCollider, since static batching can replace
         // the MeshFilter's mesh with a combined one.
-        if (!this.gameObject.isStatic)
+        if (!gameObject.isStatic)
         {
-            CreateClickableChild(this.GetComponent<MeshFilter>().sharedMesh, Vector3.zero, Quaternion.identity, Vector3.one);
+            CreateClickableChild(GetComponent<MeshFilter>().sharedMesh, Vector3.zero, Quaternion.identity, Vector3.one);
         }
         else
         {
-            MeshCollider collider = this.gameObject.GetComponent<MeshCollider>();
+            MeshCollider collider = gameObject.GetComponent<MeshCollider>();
             CreateClickableChild(collider.sharedMesh, Vector3.zero, Quaternion.identity, Vector3.one);
         }
     }

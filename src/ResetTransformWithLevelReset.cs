@@ -12,9 +12,9 @@ public class ResetTransformWithLevelReset : MonoBehaviour
 	/// </summary>
 	protected void Awake()
 	{
-		m_resetPosition = this.gameObject.transform.localPosition;
-		m_resetRotation = this.gameObject.transform.localRotation;
-		m_resetScale = this.gameObject.transform.localScale;
+		m_resetPosition = gameObject.transform.localPosition;
+		m_resetRotation = gameObject.transform.localRotation;
+		m_resetScale = gameObject.transform.localScale;
 
 		Level.OnLevelReset += HandleLevelReset;
 	}
@@ -30,8 +30,8 @@ public class ResetTransformWithLevelReset : MonoBehaviour
 
 	void HandleLevelReset(Level level)
 	{
-		this.gameObject.transform.localPosition = m_resetPosition;
-		this.gameObject.transform.localRotation = m_resetRotation;
-		this.gameObject.transform.localScale = m_resetScale;
+		gameObject.transform.localPosition = m_resetPosition;
+		gameObject.transform.localRotation = m_resetRotation;
+		gameObject.transform.localScale = m_resetScale;
 	}
 }
