@@ -14,6 +14,6 @@ public class LevelSelectScreenScrollControl : MonoBehaviour
 		m_trackControl.AreaUnitType = TouchUnitType.Pixels;
 		// The touch area excludes a strip on the right of the given pixel width, so touches on the
 		// side buttons do not scroll; it is sized once in Awake from the screen at that time.
-		m_trackControl.ActiveArea = new Rect(0f, 0f, (float)Screen.width - m_rightControlsAllowance, (float)Screen.height);
+		m_trackControl.ActiveArea = new Rect(0f, 0f, Screen.width - m_rightControlsAllowance, Screen.height);
 	}
 }
