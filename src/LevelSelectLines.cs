@@ -83,13 +83,13 @@ public class LevelSelectLines : MonoBehaviour
 	/// </summary>
 	public void Init(int maxPages, float pageSize)
 	{
-		var trans = this.GetComponent<RectTransform>();
-		m_mainLine = this.GetComponent<UILine>();
+		var trans = GetComponent<RectTransform>();
+		m_mainLine = GetComponent<UILine>();
 
 		// The main line is shifted left by half its width and the gold line down by half its
 		// width, so each line's stroke is centred on its anchor rather than starting at it.
-		this.PositionToMatch(trans, m_mainLinePos, -m_mainLine.Width / 2.0f, 0.0f);
-		this.PositionToMatch(m_goldLine.rectTransform, m_goldLinePos, 0.0f, -m_goldLine.Width / 2.0f);
+		PositionToMatch(trans, m_mainLinePos, -m_mainLine.Width / 2.0f, 0.0f);
+		PositionToMatch(m_goldLine.rectTransform, m_goldLinePos, 0.0f, -m_goldLine.Width / 2.0f);
 
 		// Refresh measures its shift from these captured values, so Init must run before Refresh
 		// or the shift is taken from zero.
@@ -133,7 +133,7 @@ public class LevelSelectLines : MonoBehaviour
 	/// </summary>
 	public void ResetAlpha()
 	{
-		this.SetAlpha(1.0f);
+		SetAlpha(1.0f);
 	}
 
 	/// <summary>
@@ -143,7 +143,7 @@ public class LevelSelectLines : MonoBehaviour
 	{
 		// The tween starts from the main line's current alpha, so calling Fade again mid-fade
 		// continues from where it is rather than jumping back to opaque.
-		DOTween.To(() => { return m_mainLine.color.a; }, alpha => { this.SetAlpha(alpha); }, 0.0f, duration);
+		DOTween.To(() => { return m_mainLine.color.a; }, alpha => { SetAlpha(alpha); }, 0.0f, duration);
 	}
 
 	/// <summary>
@@ -170,7 +170,7 @@ public class LevelSelectLines : MonoBehaviour
 		// starts the gold line list again from the template.
 		if (!Application.isPlaying)
 		{
-			this.Init(1, m_canvasScaler.referenceResolution.y);
+			Init(1, m_canvasScaler.referenceResolution.y);
 		}
 	}
 

@@ -58,7 +58,7 @@ public class LevelSelectMenuButtons : MonoBehaviour
 	/// </summary>
 	public void Show()
 	{
-		this.RefreshButtonLocations();
+		RefreshButtonLocations();
 	}
 
 	/// <summary>

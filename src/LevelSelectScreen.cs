@@ -205,7 +205,7 @@ public class LevelSelectScreen : GameScreen
 		var areaLinesTrans = m_areaUI.GetComponent<RectTransform>().parent.GetComponent<RectTransform>();
 		var areaHeight = m_areaUI.GetComponent<RectTransform>().sizeDelta.y;
 
-		m_scrollController = this.gameObject.AddComponent<LevelSelectScreenScrollController>();
+		m_scrollController = gameObject.AddComponent<LevelSelectScreenScrollController>();
 		// One scroll page per area across all sections, each as tall as the area template.
 		m_scrollController.Init(areaLinesTrans, m_backgroundImage, GameController.Instance.GameData.Areas.Count, areaHeight);
 		m_idleTransition = new LevelSelectScreenIdleAnimation(m_areaTitleText, m_buttonsRoot.GetComponent<RectTransform>(), m_scrollController, this, m_continuesButton.GetComponent<CanvasGroup>());
@@ -218,12 +218,12 @@ public class LevelSelectScreen : GameScreen
 			m_transitionFadeImage,
 			m_lines,
 			m_canvasScaler,
-			this.ShowLevelIntro);
-		m_showTransition = new LevelSelectShowTransition(m_transitionFadeImage, m_lines, this.OnShowAnimationComplete);
+			ShowLevelIntro);
+		m_showTransition = new LevelSelectShowTransition(m_transitionFadeImage, m_lines, OnShowAnimationComplete);
 		m_popupRootX = m_popupTransitionRoot.anchoredPosition.x;
 
 		//Ensure section is properly initialised
-		this.Section = GameData.SECTION.ORIGINAL;
+		Section = GameData.SECTION.ORIGINAL;
 
 		// The handler returns false while this screen is inactive, so back presses then fall
 		// through to other listeners.
@@ -233,7 +233,7 @@ public class LevelSelectScreen : GameScreen
 		m_areaUIs = new LevelSelectAreaUIs(m_areaUI, m_lines, areaHeight, GameController.Instance.GameData);
 
 		//React to continues changes
-		GameController.Instance.ContinueController.NumContinuesChanged += this.RefreshContinuesText;
+		GameController.Instance.ContinueController.NumContinuesChanged += RefreshContinuesText;
 	}
 
 	/// <summary>
@@ -269,7 +269,7 @@ public class LevelSelectScreen : GameScreen
 		m_idleTransition.SetOut();
 
 		GameController.Instance.UIController.FadeUpUI(null, INTRO_TRANSITION_DURATION);
-		m_areaUIs.Reset(m_currentSection, () => this.GotoPopup(Popups.Type.DemoFeatureDisabled));
+		m_areaUIs.Reset(m_currentSection, () => GotoPopup(Popups.Type.DemoFeatureDisabled));
 
 		//Remove background image if showing the original section, otherwise set it
 		m_backgroundImage.SetOveriddeSprite(m_currentSection == GameData.SECTION.BLACK ? m_blackBackgroundSprite : null);
@@ -303,13 +303,13 @@ public class LevelSelectScreen : GameScreen
 		//Show menu buttons
 		m_buttonsRoot.Show();
 
-		this.RefreshContinuesText();
+		RefreshContinuesText();
 
 		//If on the boss level switch back to SecondTwo music
-		this.SwitchFromBossMusicIfPlaying();
+		SwitchFromBossMusicIfPlaying();
 
 		//Provide progress element with things to do when complete, initialising it after in case it completes its stuff immediately
-		m_bootProgress.Initialise(this.OnBootProgressComplete);
+		m_bootProgress.Initialise(OnBootProgressComplete);
 
 		//Lock the scroller and don't allow unlocking until the boot progress is complete
 		if (!m_bootProgress.Complete)
@@ -365,7 +365,7 @@ public class LevelSelectScreen : GameScreen
 	/// </summary>
 	public void GotoSettings()
 	{
-		this.GotoPopup(Popups.Type.Settings);
+		GotoPopup(Popups.Type.Settings);
 	}
 
 	/// <summary>
@@ -373,7 +373,7 @@ public class LevelSelectScreen : GameScreen
 	/// </summary>
 	public void GotoInfo()
 	{
-		this.GotoPopup(Popups.Type.Info);
+		GotoPopup(Popups.Type.Info);
 	}
 
 	/// <summary>
@@ -382,7 +382,7 @@ public class LevelSelectScreen : GameScreen
 	public void GotoStore()
 	{
 		//Popup is better than level select due to control loss
-		this.GotoPopup(Popups.Type.Store);
+		GotoPopup(Popups.Type.Store);
 	}
 
 	/// <summary>
@@ -447,7 +447,7 @@ public class LevelSelectScreen : GameScreen
 	private bool HandleBackPressed()
 	{
 		// Not while the level intro transition runs, which shows the level intro when it ends.
-		if (this.gameObject.activeInHierarchy && !m_introTransition.Transitioning)
+		if (gameObject.activeInHierarchy && !m_introTransition.Transitioning)
 		{
 			GameController.Instance.UIController.FadeDownUIAndThenShowScreen(UIController.ScreenType.SectionSelect, INTRO_TRANSITION_DURATION);
 			MasterAudio.PlaySound("Pressed", 1.0f);

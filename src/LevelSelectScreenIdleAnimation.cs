@@ -101,7 +101,7 @@ public class LevelSelectScreenIdleAnimation
 		m_buttonsInitialX = buttonsRoot.anchoredPosition.x;
 
 		//React to area names being updated
-		LevelAreaData.OnAreaNameRefreshed += this.RefreshAreaTitleText;
+		LevelAreaData.OnAreaNameRefreshed += RefreshAreaTitleText;
 	}
 
 	/// <summary>
@@ -117,7 +117,7 @@ public class LevelSelectScreenIdleAnimation
 				// MOVING_OUT has no case and is left by its tween's completion.
 				if (m_scrollController.Idle == false || m_levelSelectScreen.Transitioning == true)
 				{
-					this.MoveOut();
+					MoveOut();
 				}
 				break;
 
@@ -125,7 +125,7 @@ public class LevelSelectScreenIdleAnimation
 			case STATE.OUT:
 				if (m_scrollController.Idle == true && m_levelSelectScreen.Transitioning == false)
 				{
-					this.MoveIn();
+					MoveIn();
 				}
 				break;
 
@@ -135,7 +135,7 @@ public class LevelSelectScreenIdleAnimation
 				// finish.
 				if (m_scrollController.Idle == false || m_levelSelectScreen.Transitioning == true)
 				{
-					this.MoveOut();
+					MoveOut();
 				}
 				break;
 		}
@@ -154,7 +154,7 @@ public class LevelSelectScreenIdleAnimation
 	/// </summary>
 	public void Destroy()
 	{
-		LevelAreaData.OnAreaNameRefreshed -= this.RefreshAreaTitleText;
+		LevelAreaData.OnAreaNameRefreshed -= RefreshAreaTitleText;
 	}
 
 	/// <summary>
@@ -170,7 +170,7 @@ public class LevelSelectScreenIdleAnimation
 	/// </summary>
 	public void SetOut()
 	{
-		this.KillActiveTweens();
+		KillActiveTweens();
 		m_areaTitleText.SetAlpha(0.0f);
 		m_continuesButton.alpha = 0.0f;
 		// Snaps straight to the out position without a tween so Show starts from a known state.
@@ -184,7 +184,7 @@ public class LevelSelectScreenIdleAnimation
 	/// </summary>
 	private void MoveOut()
 	{
-		this.KillActiveTweens();
+		KillActiveTweens();
 		m_areaTitleTweener = m_areaTitleText.DOFade(0.0f, TEXT_TRANSITION_TIME).SetEase(Ease.InOutQuad);
 		m_continuesTweener = m_continuesButton.DOFade(0.0f, TEXT_TRANSITION_TIME).SetEase(Ease.InOutQuad);
 		m_buttonsTweener = m_buttonsRoot.DOAnchorPosX(m_buttonsInitialX + BUTTONS_OUT_MOVEMENT, BUTTON_TRANSITION_TIME).SetEase(Ease.InOutQuad);
@@ -205,7 +205,7 @@ public class LevelSelectScreenIdleAnimation
 	/// </summary>
 	private void MoveIn()
 	{
-		this.KillActiveTweens();
+		KillActiveTweens();
 		m_areaTitleTweener = m_areaTitleText.DOFade(1.0f, TEXT_TRANSITION_TIME).SetEase(Ease.InOutQuad);
 		m_continuesTweener = m_continuesButton.DOFade(1.0f, TEXT_TRANSITION_TIME).SetEase(Ease.InOutQuad);
 		m_buttonsTweener = m_buttonsRoot.DOAnchorPosX(m_buttonsInitialX, BUTTON_TRANSITION_TIME).SetEase(Ease.InOutQuad);

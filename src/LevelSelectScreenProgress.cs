@@ -92,7 +92,7 @@ public class LevelSelectScreenProgress : MonoBehaviour
 			//If playing on an emulator, EquivalentDevice may have been initialised on a previous screen
 			if (EquivalentDevice.Device != EquivalentDevice.DEVICE.NUM_DEVICES)
 			{
-				this.EnterAdsPrivacyState();
+				EnterAdsPrivacyState();
 			}
 		}
 	}
@@ -112,7 +112,7 @@ public class LevelSelectScreenProgress : MonoBehaviour
 				//If we've just entered the state but EquivalentDevice has already been established, immediately continue
 				if (EquivalentDevice.Device != EquivalentDevice.DEVICE.NUM_DEVICES)
 				{
-					this.EnterAdsPrivacyState();
+					EnterAdsPrivacyState();
 				}
 			break;
 		}
@@ -136,22 +136,22 @@ public class LevelSelectScreenProgress : MonoBehaviour
 			switch(checkType)
 			{
 				case PrivacyController.CheckType.Ads:
-					GameController.Instance.UIController.ShowPopup(Popups.Type.AdPermissions, m_popupTransitionRoot, m_popupRootX, this.EnterCompleteState);
+					GameController.Instance.UIController.ShowPopup(Popups.Type.AdPermissions, m_popupTransitionRoot, m_popupRootX, EnterCompleteState);
 					break;
 
 				case PrivacyController.CheckType.Analytics:
-					GameController.Instance.UIController.ShowPopup(Popups.Type.AnalyticsPermissions, m_popupTransitionRoot, m_popupRootX, this.EnterCompleteState);
+					GameController.Instance.UIController.ShowPopup(Popups.Type.AnalyticsPermissions, m_popupTransitionRoot, m_popupRootX, EnterCompleteState);
 					break;
 
 				//No privacy actions necessary, continue
 				default:
-					this.EnterCompleteState();
+					EnterCompleteState();
 					break;
 			}
 		}
 		else
 		{
-			this.EnterCompleteState();
+			EnterCompleteState();
 		}
 	}
 

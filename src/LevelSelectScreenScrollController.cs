@@ -120,7 +120,7 @@ public class LevelSelectScreenScrollController : MonoBehaviour
 				// Determine scroll start page
 				if (!m_hasBeenMovedbyTouch)
 				{
-					m_scrollStartPage = this.Page;
+					m_scrollStartPage = Page;
 					m_hasBeenMovedbyTouch = true;
 				}
 			}
@@ -130,11 +130,11 @@ public class LevelSelectScreenScrollController : MonoBehaviour
 				if(m_hasBeenMovedbyTouch && TouchManager.TouchCount == 0)
 				{
 					float averageMovement = MovementBufferAverage();
-					int moveToIndex = this.Page;
+					int moveToIndex = Page;
 
 					// A flick only moves one page if the drag has not already crossed into another
 					// page, which stops it skipping two pages.
-					if(this.Page == m_scrollStartPage)
+					if(Page == m_scrollStartPage)
 					{
 						// A negative average means a drag upward, which moves to the next page.
 						// Movement within 10 units is treated as no flick, so the view settles on
@@ -211,7 +211,7 @@ public class LevelSelectScreenScrollController : MonoBehaviour
 
 	public void ScrollToArea(int pageIndex)
 	{
-		if(pageIndex != this.Page)
+		if(pageIndex != Page)
 		{
 			StartTweenToPage(pageIndex);
 			m_timeIdle = 0f;

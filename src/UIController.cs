@@ -50,10 +50,10 @@ public class UIController : MonoBehaviour
     protected void Awake()
     {
         // The panel starts opaque, so the first screen is hidden until FadeUpUI or HideFadePanel.
-        m_fadePanel = this.gameObject.FindChild ("FadePanel", true).GetComponent<Image> ();
+        m_fadePanel = gameObject.FindChild ("FadePanel", true).GetComponent<Image> ();
         m_fadePanel.SetAlpha (1f);
 
-        m_broadcastPanel = this.gameObject.FindChild("BroadcastPanel", true).GetComponent<BroadcastPanel>();
+        m_broadcastPanel = gameObject.FindChild("BroadcastPanel", true).GetComponent<BroadcastPanel>();
         m_broadcastPanel.Init();
 
         for (int i = 0 ; i < (int)ScreenType.NumScreens ; ++i)
@@ -62,7 +62,7 @@ public class UIController : MonoBehaviour
             // GameScreen; the list order then matches the enum, which ShowScreen and FindScreen
             // index by.
             string goName = ((ScreenType)i).ToString() + "Screen";
-            GameObject screenGameobject = this.gameObject.FindChild(goName, true);
+            GameObject screenGameobject = gameObject.FindChild(goName, true);
             // Activated so GetComponents finds the screen; only the first GameScreen on the object
             // is used.
             screenGameobject.SetActive(true);
@@ -71,7 +71,7 @@ public class UIController : MonoBehaviour
             m_screens.Add(screens[0]);
         }
 
-        DontDestroyOnLoad(this.gameObject);
+        DontDestroyOnLoad(gameObject);
     }
 
     protected void Start()
