@@ -78,7 +78,7 @@ public class ContinueController : MonoBehaviour
 #if !DEMO
         m_numContinueTrysSinceLastAddition++;
 
-        if (m_numContinueTrysSinceLastAddition == 3)
+        if (m_numContinueTrysSinceLastAddition == TRYS_PER_CONTINUE_ADDITION)
         {
             SetContinues(m_numContinues + 1);
             m_numContinueTrysSinceLastAddition = 0;

@@ -79,7 +79,7 @@ public class LevelCompleteScreenTransition
         m_title = new MoveTransition(title, TITLE_OUT, 0, true);
         m_time = new MoveTransition(time, TIME_OUT, 0, true);
 
-        m_bigMedalScale = new ScaleTransition(medalRoot.GetComponent<RectTransform>(), 2);
+        m_bigMedalScale = new ScaleTransition(medalRoot.GetComponent<RectTransform>(), MEDAL_OUT);
         m_bigMedalAlpha = new AlphaTransition(medalRoot);
         m_bigMedalMove = new MatchTransition(medalRoot.GetComponent<RectTransform>(), scaler);
 

@@ -78,9 +78,8 @@ public class LevelIntroScreenTransition {
         m_loadFadeImage.SetAlpha (1f);
         m_background.SetAlpha (1f);
         m_textBox.anchoredPosition = new Vector2 (TEXT_BACKGROUND_OUT, m_textBox.anchoredPosition.y);
-        // The name text starts at x 0, the same value as TEXT_OUT, and slides to its captured "in"
-        // x during the opening.
-        m_nameTextTransform.anchoredPosition = new Vector2 (0f, m_nameTextTransform.anchoredPosition.y);
+        // The name text starts at TEXT_OUT and slides to its captured "in" x during the opening.
+        m_nameTextTransform.anchoredPosition = new Vector2 (TEXT_OUT, m_nameTextTransform.anchoredPosition.y);
         m_lineTransform.anchoredPosition = new Vector2 (m_lineTransform.anchoredPosition.x, LINE_OUT);
         m_startButtonTransform.anchoredPosition = new Vector2 (START_BUTTON_OUT, m_startButtonTransform.anchoredPosition.y);
         // The circle returns to its shown x here, because only the closing transition moves it
