@@ -159,8 +159,8 @@ public class AreaLevelButton : MonoBehaviour, IPointerUpHandler {
 	public void CompleteCursorAnim (float timeToStop) {
 		if (m_cursor.gameObject.activeSelf) {
 			AnimatorStateInfo stateInfo = m_cursor.GetCurrentAnimatorStateInfo (0);
-			float timeUntilLong = (stateInfo.length * (1f - (stateInfo.normalizedTime % 1f)));
-			m_cursor.speed = timeUntilLong / timeToStop;
+			float timeUntilLoopEnd = (stateInfo.length * (1f - (stateInfo.normalizedTime % 1f)));
+			m_cursor.speed = timeUntilLoopEnd / timeToStop;
 		}
 	}
 }

@@ -7,7 +7,7 @@ using Scripts.Core.Tools.UIShapes;
 /// </summary>
 public class GoldLevelUnlockAnimation : MonoBehaviour {
     private const float TOTAL_ANIM_TIME = 1.5f;
-    private const float TET_BOX_ANIM_TIME_PROP = 0.6f;
+    private const float TEXT_BOX_ANIM_TIME_PROP = 0.6f;
     private const float LINE_VISIBLE_ANIM_PROP = 0.3f;
     private const float OUT_X = 0f;
     private const float TEXT_BLOCK_OUT_X = 230f;
@@ -80,7 +80,7 @@ public class GoldLevelUnlockAnimation : MonoBehaviour {
         }
     }
     
-    private void HandleOnLevelUnlocked (LevelData obj) {
+    private void HandleOnLevelUnlocked (LevelData levelData) {
         m_unlockedSinceLastShow = true;
     }
     
@@ -91,7 +91,7 @@ public class GoldLevelUnlockAnimation : MonoBehaviour {
     private void AnimateIn (float delay, RectTransform root, float rootIn, RectTransform textBlock, float textBlockIn, UILine line) {
         root.gameObject.SetActive (true);
         root.DOAnchorPosX (rootIn, TOTAL_ANIM_TIME).SetDelay(delay);
-        textBlock.DOAnchorPosX (textBlockIn, TOTAL_ANIM_TIME * TET_BOX_ANIM_TIME_PROP).SetDelay(delay);
+        textBlock.DOAnchorPosX (textBlockIn, TOTAL_ANIM_TIME * TEXT_BOX_ANIM_TIME_PROP).SetDelay(delay);
         // The gold line appears 0.45 s after the delay, at 30% of the 1.5 s slide.
         Timer.DelayedCall (TOTAL_ANIM_TIME * LINE_VISIBLE_ANIM_PROP + delay, delegate {
             // Not if the button was hidden again in the meantime.
@@ -129,7 +129,7 @@ public class GoldLevelUnlockAnimation : MonoBehaviour {
     /// <summary>
     /// Toggling the option only affects levels that are still locked; unlocked ones stay shown.
     /// </summary>
-    private void HandleLockedLevelsCanBeAccessedChanged (bool obj) {
+    private void HandleLockedLevelsCanBeAccessedChanged (bool canBeAccessed) {
         if (SROptions.Current.LockedLevelsCanBeAccessed && m_shouldBeShown == false) {
             AnimateIn (0f);
         } else if (SROptions.Current.LockedLevelsCanBeAccessed == false && m_shouldBeShown == false) {

@@ -45,12 +45,12 @@ public class MedalPanel : MonoBehaviour
 		}
 	}
 
-	private void SetMedalObjectActive(GameObject obj, bool active)
+	private void SetMedalObjectActive(GameObject medalObject, bool active)
 	{
 		// A medal object can be left unassigned.
-		if (obj != null)
+		if (medalObject != null)
 		{
-			obj.SetActive(active);
+			medalObject.SetActive(active);
 		}
 	}
 }

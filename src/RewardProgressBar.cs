@@ -63,7 +63,7 @@ public class RewardProgressBar : MonoBehaviour, ISerializationCallbackReceiver
 		}
 	}
 
-	private void RecreateElements(Image[] elements, Color[] m_colours)
+	private void RecreateElements(Image[] elements, Color[] colours)
 	{
 		ClearElementsImages(m_elementImages);
 
@@ -76,7 +76,7 @@ public class RewardProgressBar : MonoBehaviour, ISerializationCallbackReceiver
 		{
 			// Segments are rebuilt as new GameObjects each time and the previous ones are
 			// destroyed first.
-			Image image = CreateElementImage("Active_" + ((LevelData.Medal)i).ToString(), posX, width, rectTransform.sizeDelta.y, m_colours[i], rectTransform);
+			Image image = CreateElementImage("Active_" + ((LevelData.Medal)i).ToString(), posX, width, rectTransform.sizeDelta.y, colours[i], rectTransform);
 			elements[i] = image;
 			posX -= width;	
 		}
@@ -89,13 +89,13 @@ public class RewardProgressBar : MonoBehaviour, ISerializationCallbackReceiver
 
 		iconImage.color = colour;
 
-		RectTransform achievementTransform = iconImage.GetComponent<RectTransform>();
-		achievementTransform.SetParent(parentTransform);
-		achievementTransform.sizeDelta = new Vector2(width, height);
-		achievementTransform.anchoredPosition = new Vector2(posX, 0.0f);
+		RectTransform iconTransform = iconImage.GetComponent<RectTransform>();
+		iconTransform.SetParent(parentTransform);
+		iconTransform.sizeDelta = new Vector2(width, height);
+		iconTransform.anchoredPosition = new Vector2(posX, 0.0f);
 
-		achievementTransform.localScale = Vector3.one;
-		achievementTransform.pivot = new Vector2(1.0f, achievementTransform.pivot.y);
+		iconTransform.localScale = Vector3.one;
+		iconTransform.pivot = new Vector2(1.0f, iconTransform.pivot.y);
 
 		return iconImage;
 	}
@@ -124,7 +124,7 @@ public class RewardProgressBar : MonoBehaviour, ISerializationCallbackReceiver
 		SceneData data = level.Data.SceneData;
 
 		m_timelimit = data.TimeLimit;
-		m_limits[(int)LevelData.Medal.Gold] = data.GoldTimeLimit; ;
+		m_limits[(int)LevelData.Medal.Gold] = data.GoldTimeLimit;
 		m_limits[(int)LevelData.Medal.Silver] = data.SilverTimeLimit;
 		m_limits[(int)LevelData.Medal.Bronze] = data.BronzeTimeLimit;
 

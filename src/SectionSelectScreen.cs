@@ -88,7 +88,7 @@ public class SectionSelectScreen : GameScreen
 		}
 	}
 
-	void HandlePurchaseStateChanged (string arg1, BillingController.PURCHASE_STATE arg2, BillingController.PURCHASE_STATE arg3)
+	void HandlePurchaseStateChanged (string id, BillingController.PURCHASE_STATE previousPurchaseState, BillingController.PURCHASE_STATE purchaseState)
 	{
 		RefreshUIBasedOnBlackPurchased ();
 	}
