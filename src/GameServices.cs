@@ -285,7 +285,7 @@ public class GameServices_Amazon : IGameServices
     {
         if (SA_AmazonGameCircleManager.Instance.IsInitialized)
         {
-            SA_AmazonGameCircleManager.Instance.SubmitLeaderBoardProgress(leaderboardId, (long)score);
+            SA_AmazonGameCircleManager.Instance.SubmitLeaderBoardProgress(leaderboardId, score);
         }
     }
 
@@ -301,7 +301,7 @@ public class GameServices_Amazon : IGameServices
     {
         if (SA_AmazonGameCircleManager.Instance.IsInitialized)
         {
-            SA_AmazonGameCircleManager.Instance.SubmitLeaderBoardProgress(leaderboardId, (long)Mathf.RoundToInt(score));
+            SA_AmazonGameCircleManager.Instance.SubmitLeaderBoardProgress(leaderboardId, Mathf.RoundToInt(score));
         }
     }
 

@@ -70,7 +70,7 @@ public class GameServices_GooglePlay : IGameServices
 
 	public void ShowAllLeaderboards()
 	{
-		_Show( GameServices_GooglePlay.ALL_LEADERBOARDS );
+		_Show( ALL_LEADERBOARDS );
 	}
 
 	public void ShowAchievements()
@@ -92,7 +92,7 @@ public class GameServices_GooglePlay : IGameServices
 	{
 		if( GooglePlayConnection.State == GPConnectionState.STATE_CONNECTED )
 		{
-			Singleton<GooglePlayManager>.Instance.SubmitScoreById( leaderboardId, (long)score );
+			Singleton<GooglePlayManager>.Instance.SubmitScoreById( leaderboardId, score );
 		}
 	}
 
@@ -139,7 +139,7 @@ public class GameServices_GooglePlay : IGameServices
 					// Only the gap above the steps the service already holds is sent. For example,
 					// value 7 with 5 current steps increments by 2; an equal or lower value sends
 					// nothing.
-					int difference = ((int)value) - ((int)achievement.CurrentSteps);
+					int difference = ((int)value) - achievement.CurrentSteps;
 
 					if( difference > 0 )
 					{
