@@ -60,27 +60,27 @@ public class GameData : MonoBehaviour
 		m_playerProgress = new PlayerProgress();
 		m_tutorialData = new TutorialData();
 
-		List<TypeSafe.Resource<LevelAreaData>> list = SRResources.Gameplay.GetContents<LevelAreaData>();
-		List<TypeSafe.Resource<LevelAreaData>> source = (from data in list
+		List<TypeSafe.Resource<LevelAreaData>> resources = SRResources.Gameplay.GetContents<LevelAreaData>();
+		List<TypeSafe.Resource<LevelAreaData>> sortedResources = (from data in resources
 														 orderby data.Name
 														 select data).ToList();
 
-		LevelAreaData levelAreaData = null;
-		for (int i = source.Count, j = 0; j < i; j++)
+		LevelAreaData previousArea = null;
+		for (int j = 0; j < sortedResources.Count; j++)
 		{
-			LevelAreaData levelAreaData2 = source[j].Load();
+			LevelAreaData area = sortedResources[j].Load();
 			// Areas are sorted by name, so asset names fix the order. The first 10 are ORIGINAL,
 			// and the rest are BLACK with indices starting again at 0; for example, j = 12 is
 			// BLACK index 2.
-			SECTION sectionIndex = (j < 10) ? SECTION.ORIGINAL : SECTION.BLACK;
-			int index = (j < 10) ? j : (j - 10);
-			levelAreaData2.Init(levelAreaData, j, sectionIndex, index, m_playerProgress);
-			levelAreaData2.OnAreaUnlocked += HandleAreaUnlocked;
-			levelAreaData2.OnLevelUnlocked += HandleLevelUnlocked;
-			m_areas.Add(levelAreaData2);
+			SECTION sectionIndex = (j < BLACK_AREAS_START_IDX) ? SECTION.ORIGINAL : SECTION.BLACK;
+			int index = (j < BLACK_AREAS_START_IDX) ? j : (j - BLACK_AREAS_START_IDX);
+			area.Init(previousArea, j, sectionIndex, index, m_playerProgress);
+			area.OnAreaUnlocked += HandleAreaUnlocked;
+			area.OnLevelUnlocked += HandleLevelUnlocked;
+			m_areas.Add(area);
 			// Each area is chained to the one before it, but the chain breaks after index 9, so
 			// the first BLACK area has no predecessor.
-			levelAreaData = ((!IsLastAreaInSection(j)) ? levelAreaData2 : null);
+			previousArea = ((!IsLastAreaInSection(j)) ? area : null);
 		}
 	}
 
@@ -123,16 +123,16 @@ public class GameData : MonoBehaviour
 		LevelAreaData result = null;
 		if (area != null)
 		{
-			for (int num = 0; num < m_areas.Count; num++)
+			for (int i = 0; i < m_areas.Count; i++)
 			{
-				if (area == m_areas[num])
+				if (area == m_areas[i])
 				{
 					// Indices 9 and 13 end the two sections, so no next area is given across a
 					// section boundary or past the last area loaded.
-					bool flag = num == 9 || num == 13 || num == m_areas.Count - 1;
-					if (!flag)
+					bool atSectionEnd = i == 9 || i == 13 || i == m_areas.Count - 1;
+					if (!atSectionEnd)
 					{
-						result = m_areas[num + 1];
+						result = m_areas[i + 1];
 					}
 					break;
 				}
@@ -143,30 +143,30 @@ public class GameData : MonoBehaviour
 
 	public LevelAreaData MostRecentlyUnlockedArea(SECTION section)
 	{
-		int sectionStartIdx = (section != SECTION.BLACK) ? 0 : 10;
-		int numAreasInSection = (section != SECTION.BLACK) ? 10 : 4;
+		int sectionStartIdx = (section != SECTION.BLACK) ? 0 : BLACK_AREAS_START_IDX;
+		int numAreasInSection = (section != SECTION.BLACK) ? NUM_ORIGINAL_AREAS : NUM_BLACK_AREAS;
 		return MostRecentlyUnlockedArea(sectionStartIdx, numAreasInSection);
 	}
 
 	public SECTION SectionFromLevel(LevelData level)
 	{
-		return (!(level != null) || AreaIndex(level.Area) < 10) ? SECTION.ORIGINAL : SECTION.BLACK;
+		return (level == null || AreaIndex(level.Area) < BLACK_AREAS_START_IDX) ? SECTION.ORIGINAL : SECTION.BLACK;
 	}
 
 	private LevelAreaData MostRecentlyUnlockedArea(int sectionStartIdx, int numAreasInSection)
 	{
 		// Trims the section to the areas actually loaded; for example, with only 12 areas the
 		// BLACK section spans indices 10 and 11.
-		int num = sectionStartIdx + numAreasInSection - m_areas.Count;
-		numAreasInSection = ((num > 0) ? (numAreasInSection - num) : numAreasInSection);
-		int num2 = sectionStartIdx + numAreasInSection;
-		for (int i = sectionStartIdx; i < num2; i++)
+		int missingAreas = sectionStartIdx + numAreasInSection - m_areas.Count;
+		numAreasInSection = ((missingAreas > 0) ? (numAreasInSection - missingAreas) : numAreasInSection);
+		int sectionEndIdx = sectionStartIdx + numAreasInSection;
+		for (int i = sectionStartIdx; i < sectionEndIdx; i++)
 		{
-			LevelAreaData levelAreaData = (i < 0 || i >= num2) ? null : m_areas[i];
-			LevelAreaData levelAreaData2 = (i < 0 || i >= num2 - 1) ? null : m_areas[i + 1];
+			LevelAreaData levelAreaData = (i < 0 || i >= sectionEndIdx) ? null : m_areas[i];
+			LevelAreaData nextAreaData = (i < 0 || i >= sectionEndIdx - 1) ? null : m_areas[i + 1];
 			// Returns the first unlocked area whose next area is locked or missing, so a gap in
 			// unlocking stops the search at the gap.
-			if (levelAreaData != null && !levelAreaData.IsLocked() && (levelAreaData2 == null || levelAreaData2.IsLocked()))
+			if (levelAreaData != null && !levelAreaData.IsLocked() && (nextAreaData == null || nextAreaData.IsLocked()))
 			{
 				return levelAreaData;
 			}
@@ -176,30 +176,30 @@ public class GameData : MonoBehaviour
 
 	public int AreaIndex(LevelAreaData areaData)
 	{
-		int num = 0;
+		int index = 0;
 		foreach (LevelAreaData current in m_areas)
 		{
 			if (current == areaData)
 			{
 				break;
 			}
-			num++;
+			index++;
 		}
 		// A missing area yields m_areas.Count, not -1.
-		return num;
+		return index;
 	}
 
 	public LevelAreaData AreaData(SECTION section, int indexInSection)
 	{
 		// Uses no bounds check; out-of-range indices throw.
-		int num = (section != 0) ? (indexInSection + 10) : indexInSection;
-		return m_areas[num];
+		int index = (section != SECTION.ORIGINAL) ? (indexInSection + BLACK_AREAS_START_IDX) : indexInSection;
+		return m_areas[index];
 	}
 
 	public int AreaIndexInSection(LevelAreaData areaData)
 	{
-		int num = AreaIndex(areaData);
-		return (num >= 10) ? (num - 10) : num;
+		int index = AreaIndex(areaData);
+		return (index >= BLACK_AREAS_START_IDX) ? (index - BLACK_AREAS_START_IDX) : index;
 	}
 
 	public LevelData LevelDataForScene(SceneData sceneData)
@@ -257,17 +257,17 @@ public class GameData : MonoBehaviour
 
 	private void HandleAreaUnlocked(LevelAreaData area)
 	{
-		if (this.OnAreaUnlocked != null)
+		if (OnAreaUnlocked != null)
 		{
-			this.OnAreaUnlocked(area);
+			OnAreaUnlocked(area);
 		}
 	}
 
 	private void HandleLevelUnlocked(LevelData level)
 	{
-		if (this.OnLevelUnlocked != null)
+		if (OnLevelUnlocked != null)
 		{
-			this.OnLevelUnlocked(level);
+			OnLevelUnlocked(level);
 		}
 	}
 
