@@ -92,7 +92,7 @@ public class LevelData : BaseScriptableObject {
     private string DetermineLevelName(int areaIdx, int levelInAreaIdx) {
         // Index 5 is an area's gold run, and it is numbered by area instead of by level. Area
         // index 2 gives "GOLD_RUN 3".
-        if (levelInAreaIdx == 5) {
+        if (levelInAreaIdx == LevelAreaData.GOLD_RUN_LEVEL_INDEX) {
             // This is the gold boss level...
             return LocalizationManager.GetTermTranslation("GOLD_RUN") + " " + (areaIdx + 1);
         }
@@ -100,14 +100,14 @@ public class LevelData : BaseScriptableObject {
         // Build a normal level name...
         var levelTxt = LocalizationManager.GetTermTranslation("LEVEL");
 
-        if(levelInAreaIdx == 4) {
+        if(levelInAreaIdx == LevelAreaData.BOSS_LEVEL_INDEX) {
             // This is a boss level....
             levelTxt = levelTxt.ToUpper();
         }
 
         // Each area contributes five numbers, and gold runs are skipped. Area 1, level 4 gives
         // 1*5+4+1 = 10.
-        return levelTxt + " " + (((areaIdx * 5) + levelInAreaIdx) + 1);                    
+        return levelTxt + " " + (((areaIdx * LevelAreaData.NUM_NON_GOLD_LEVELS_PER_AREA) + levelInAreaIdx) + 1);                    
     }
 
     //- Level Lock Callbacks
@@ -120,11 +120,11 @@ public class LevelData : BaseScriptableObject {
     }
 
     public bool IsBossLevel() {
-        return m_levelInAreaIdx == 4;
+        return m_levelInAreaIdx == LevelAreaData.BOSS_LEVEL_INDEX;
     }    
     
     public bool IsGoldBossLevel() {
-        return m_levelInAreaIdx == 5;
+        return m_levelInAreaIdx == LevelAreaData.GOLD_RUN_LEVEL_INDEX;
     }
       
 
