@@ -24,7 +24,7 @@ public class IOSPowerModeUtility : MonoBehaviour
 	void Awake()
 	{
         // Kept across scene loads so one instance keeps receiving power mode messages.
-        DontDestroyOnLoad( this.gameObject );
+        DontDestroyOnLoad( gameObject );
 	}
 	
 	public bool IsLowPowerModeEnabled

@@ -30,12 +30,12 @@ public class Loader : MonoBehaviour
 		string what = I2.Loc.LocalizationManager.GetTermTranslation( "PERMISSIONS_MESSAGE" );
 
 		var msg = AndroidMessage.Create( title, what );
-		if( mt == null )
-			mt = HandlePermissionsRequestMessageComplete;
-		msg.ActionComplete += mt;
+		if( s_permissionsMessageHandler == null )
+			s_permissionsMessageHandler = HandlePermissionsRequestMessageComplete;
+		msg.ActionComplete += s_permissionsMessageHandler;
 	}
 
-	static System.Action< AndroidDialogResult > mt;
+	static System.Action< AndroidDialogResult > s_permissionsMessageHandler;
 	static void HandlePermissionsRequestMessageComplete( AndroidDialogResult result )
 	{
 		// Permissions are requested only after the explanation dialog is dismissed.
