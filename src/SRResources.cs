@@ -6,7 +6,7 @@ using TypeSafe;
 public sealed partial class SRResources {
 
 	/// <summary>
-	/// Tag string for the TypeSafe generator this file was built with; nothing in the shown code
+	/// Tag string for the TypeSafe generator this file was built with; nothing in the game
 	/// reads it.
 	/// </summary>
 	private const string _tsInternal = "1.3.2-Unity5";
