@@ -83,7 +83,7 @@ public class BallGoalLights : MonoBehaviour
 
 	private void Toggle(MeshRenderer lightMesh)
 	{
-		lightMesh.sharedMaterial = ((!(lightMesh.sharedMaterial == m_offMaterial)) ? m_offMaterial : m_onMaterial);
+		lightMesh.sharedMaterial = (lightMesh.sharedMaterial == m_offMaterial) ? m_onMaterial : m_offMaterial;
 	}
 
 	private bool LightIsOn(MeshRenderer lightMesh)

@@ -80,7 +80,7 @@ public class GameData : MonoBehaviour
 			m_areas.Add(area);
 			// Each area is chained to the one before it, but the chain breaks after index 9, so
 			// the first BLACK area has no predecessor.
-			previousArea = ((!IsLastAreaInSection(j)) ? area : null);
+			previousArea = IsLastAreaInSection(j) ? null : area;
 		}
 	}
 
