@@ -11,7 +11,7 @@ public class InteractiveElementController : MonoBehaviour
     private bool m_inputLocked = true;
 
     /// <summary>
-    /// One flag per element type, indexed by the enum value; a type whose value is 2 or more would
+    /// One flag per element type, indexed by the enum value; NumTypes itself has no flag and would
     /// overflow this array.
     /// </summary>
     private bool[] m_pressed = new bool[(int)InteractiveElement.InteractiveElementType.NumTypes];
